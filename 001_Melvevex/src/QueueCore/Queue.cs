@@ -1,0 +1,6 @@
+namespace Melvevex.QueueCore
+{
+    public class Queue
+    {
+    }
+}
