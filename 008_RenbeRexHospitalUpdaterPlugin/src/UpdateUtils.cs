@@ -157,7 +157,7 @@ namespace RenbeRex.Hospital.Updater.Plugin
                     fileMap.ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ApplicationBase.TrimEnd('\\') + "\\" + _updaterSettingsFileName;
                     var config = ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
                     config.AppSettings.Settings[_currVersion].Value = verNo;
-                    config.AppSettings.Settings.CurrentConfiguration.Save();
+                    config.Save();
                     return true;
                 }
             }
