@@ -294,7 +294,7 @@ namespace JalteRen {
         /// </summary>
         private string getBaseUnit() {
             Coefficient baseCoefficient = UnitsConvertion.StringToCoefficient(Unit);
-            if (baseCoefficient == Coefficient.baseCoefficient) {
+            if (baseCoefficient == Coefficient.baseUnit) {
                 return Unit;
             }
             string coefficientString = UnitsConvertion.CoefficientToString(baseCoefficient, isRussian);

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using System.Xml;
 using TestRTM;
-using DorlabexDeviceFirm;
 using CommonLib;
-using CommonLib.Instruments;
 using System.Resources;
 
 namespace Multitest
@@ -55,8 +53,8 @@ namespace Multitest
                 TestStatus = CTestProperties.TestStatus.Loaded;
             else
                 TestData = null;
-            // Status is set again from TestData, so a failed Deserialize always ends as NotLoaded.
-            TestStatus = (TestData == null) ? CTestProperties.TestStatus.NotLoaded : CTestProperties.TestStatus.Loaded;
+            // Status is set again from TestData, so a failed Deserialize always ends as NoData.
+            TestStatus = (TestData == null) ? CTestProperties.TestStatus.NoData : CTestProperties.TestStatus.Loaded;
         }
 
         public virtual void ChangeLookAndFill(string newSkinName)

@@ -122,7 +122,8 @@ namespace Multitest
     {
       string value = string.Empty;
       RegistryKey register = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, registryView);
-      register = register.OpenSubKey(GetStringEx(sPathrc));
+      try { register = register.OpenSubKey(GetStringEx(sPathrc)); }
+      catch (ArgumentException) { register = null; } // Mono's file registry refuses some key names: no key
       if (register != null)
       {
         value = register.GetValue(GetStringEx(sKeyrs))?.ToString();

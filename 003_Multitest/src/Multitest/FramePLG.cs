@@ -8,9 +8,7 @@ using System.Text;
 using System.Globalization;
 using TestRTM;
 using CommonLib;
-using DorlabexDeviceFirm;
 using System.Drawing;
-using CommonLib.Instruments;
 
 namespace Multitest
 {

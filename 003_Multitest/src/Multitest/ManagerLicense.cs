@@ -1,4 +1,3 @@
-using COMDTester;
 using System;
 using System.Collections.Generic;
 

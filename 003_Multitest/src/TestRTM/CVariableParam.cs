@@ -108,7 +108,7 @@ namespace TestRTM
 		{
 			get
 			{
-				if (id == VarParamID.NumChannel)
+				if (id == VarParamID.Ch)
 					return LocRM.GetString("strNumCh");
 				else
 					if (id == VarParamID.P)
@@ -131,7 +131,7 @@ namespace TestRTM
 		{
 			get
 			{
-				if (id == VarParamID.NumChannel)
+				if (id == VarParamID.Ch)
 					return "Канал";
 				else
 					if (id == VarParamID.P)
@@ -154,7 +154,7 @@ namespace TestRTM
 		{
 			get
 			{
-				if (id == VarParamID.NumChannel)
+				if (id == VarParamID.Ch)
 					return string.Empty;
 				else
 					if (id == VarParamID.P)
@@ -181,7 +181,7 @@ namespace TestRTM
 		{
 			get
 			{
-				if (id == VarParamID.NumChannel)
+				if (id == VarParamID.Ch)
 					return 1;
 				else
 					if (id == VarParamID.P)
@@ -204,7 +204,7 @@ namespace TestRTM
 		{
 			get
 			{
-				if (id == VarParamID.NumChannel)
+				if (id == VarParamID.Ch)
 					return 100;
 				else
 					if (id == VarParamID.P)
@@ -227,7 +227,7 @@ namespace TestRTM
 		{
 			get
 			{
-				if (id == VarParamID.NumChannel)
+				if (id == VarParamID.Ch)
 					return 1;
 				else
 					if (id == VarParamID.P)
@@ -253,7 +253,7 @@ namespace TestRTM
 		{
 			get
 			{
-				if (id == VarParamID.NumChannel)
+				if (id == VarParamID.Ch)
 					return 0;
 				else
 					if (id == VarParamID.P)

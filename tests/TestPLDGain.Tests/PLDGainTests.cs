@@ -1,0 +1,96 @@
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using CommonLib;
+using Multitest;
+using TestRTM;
+using Xunit;
+
+namespace TestPLDGain.Tests
+{
+    /// <summary>
+    /// CTest_PLDGain on a shown form, connected through a profile (as Multitest opens one) to the simulated
+    /// generator and power meter of instruments.conf: sweep 100..600 MHz, 11 points, at -5 dBm
+    /// (clear of 1 GHz, where a generator stays after a reset).
+    /// </summary>
+    public class PLDGainTests
+    {
+        const string Profile = "<PLDGain><CTestParameters><PLG><freqStart>100</freqStart><freqStop>600</freqStop>"
+            + "<pwrStart>-5</pwrStart><LastUsedAddress>USB0::0x0001::0x0040::100001::INSTR</LastUsedAddress></PLG>"
+            + "<PLS><LastUsedAddress>USB0::0x0001::0x0042::200001::INSTR</LastUsedAddress></PLS></CTestParameters></PLDGain>";
+
+        static CTest_PLDGain Connected(Form form, XmlNode profile)
+        {
+            var test = new CTest_PLDGain();
+            form.Controls.Add(test);
+            form.Show();
+            Assert.True(test.Deserialize(profile));
+            return test;
+        }
+
+        static XmlDocument Xml(string text)
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml(text);
+            return doc;
+        }
+
+        static CTestData Run(CTest_PLDGain test)
+        {
+            bool proc = true, pause = false;
+            Assert.Equal("", test.RunTest(0, 0, 0, 0, ref proc, false, ref pause));
+            return ((ITestInterface)test).GetTestData();
+        }
+
+        [Fact]
+        public void RunGivesTransferOfEachPoint()
+        {
+            using (var form = new Form())
+            {
+                CTestData data = Run(Connected(form, Xml(Profile).DocumentElement));
+                Assert.Equal(11, data.xs[0].Length);
+                for (int i = 0; i < 11; i++)
+                {
+                    double output = data.GetValue(1, i, 0, 0, i, 0).Re;
+                    Assert.Equal(100 + 50 * i, data.xs[0][i], 6);
+                    // the meter follows the generator's frequency, else it reads its -70 dBm floor
+                    Assert.InRange(output, -5.5, -4.5);
+                    Assert.Equal(output + 5, data.GetValue(0, i, 0, 0, i, 0).Re, 9);
+                }
+            }
+        }
+
+        /// <summary>Results written as Multitest writes a .mres file load back into a fresh test.</summary>
+        [Fact]
+        public void SavedResultsLoadBack()
+        {
+            using (var form = new Form())
+            {
+                CTest_PLDGain test = Connected(form, Xml(Profile).DocumentElement);
+                CTestData data = Run(test);
+                var text = new StringWriter();
+                using (XmlWriter writer = XmlWriter.Create(text))
+                {
+                    writer.WriteStartElement("Tests");
+                    writer.WriteStartElement("Profile");
+                    writer.WriteStartElement(test.GetName());
+                    test.Serialize(writer);
+                    writer.WriteEndElement();
+                    writer.WriteEndElement();
+                    writer.WriteStartElement("Test");
+                    writer.WriteAttributeString("Name", test.GetName());
+                    data.Serialize(writer);
+                    writer.WriteEndElement();
+                    writer.WriteEndElement();
+                }
+                XmlDocument doc = Xml(text.ToString());
+                CTest_PLDGain loaded = Connected(form, doc.SelectSingleNode("Tests/Profile/PLDGain"));
+                ((ITestInterface)loaded).LoadData(doc.SelectSingleNode("Tests/Test[@Name='PLDGain']"));
+                CTestData back = ((ITestInterface)loaded).GetTestData();
+                Assert.Equal(data.xs[0], back.xs[0]);
+                for (int i = 0; i < 11; i++)
+                    Assert.Equal(data.GetValue(0, i, 0, 0, i, 0).Re, back.GetValue(0, i, 0, 0, i, 0).Re, 4);
+            }
+        }
+    }
+}
