@@ -120,7 +120,6 @@ namespace Melvevex
             ConfTime = "";//优先等候人员数量的配置参数
             YX = 0;//指定是区域优先与否的走向
             istsquyx = true;//是否同区域优先的问题
-            GlobalCall = "";//是否开启大屏
             NotNowTeam = true;//是否在动态排序，加入新的NowTeam表中
             ISCOM = "";//仅异常数据时候启用
             QYYXYES = true;//是否开启区域优先
@@ -383,7 +382,7 @@ namespace Melvevex
                             BllNowTeam.Update(nt1122);
                         }
                         listdepart[0] = BllDepart.GetModel(nt1122.DepartmentsID);
-                        msg = "请到" + listdepart[0].Floor + "9" + listdepart[0].Name + listdepart[0].RoomNumber + "房间检查";
+                        msg = "请到" + listdepart[0].Floor + "楼" + listdepart[0].Name + listdepart[0].RoomNumber + "房间检查";
                         OperateNoteModel.OperateNote = "动态排序：编码286" + msg;
                         NewOpreteNote.insertOpre(OperateNoteModel);
                         if (yszxyzts == "0")

@@ -217,6 +217,8 @@ namespace Melvevex.BLL
                  
                    Int16 beforeheaperCount = 0;
                    Needdidlist = Needdidlist.Replace("'", "");
+                   // No exam records today for these rooms leaves nothing to balance by: the free rooms stand.
+                   if (Needdidlist == "") return Needdepartlist;
                    //科室ID
                    String  departsID = "" ;
                    //循环科室个数

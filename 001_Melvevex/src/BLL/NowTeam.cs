@@ -588,7 +588,7 @@ namespace Melvevex.BLL
         /// </summary>
         public List<Melvevex.Model.NowTeam> GetAllList()
         {
-            return GetList("");
+            return GetList("1=1");
         }
         public DataSet waitTimeBYDepartidn(string strWhere)
         {
@@ -648,6 +648,8 @@ namespace Melvevex.BLL
                 int maxcount=0;
                 int tmpCount = 0;
                 departid = departid.Replace("\'", "");
+                // No exam records today for this class leaves nothing to balance by: the original choice stands.
+                if (departid == "") return oldMothd;
                 string newdepatid = "";
                 // Keeps the first candidate with the smallest count, since only a strictly smaller
                 // count replaces it. Example: counts 4,2,2 pick the second id.

@@ -50,7 +50,7 @@ namespace jalsavia.QueueCore
                 Melvevex.BLL.TeamList teamBll = new Melvevex.BLL.TeamList(_constr);
                 //向客户档案表新增一个用户
                 string userid = string.Empty;
-                userid = userbll.Add(userinfobean).ToString();
+                userid = userbll.Add(userinfobean) ? userinfobean.UserID : string.Empty;
                 if (userid.Length > 0)//插入用户基本信息成功
                 {
                     foreach (string depart_id in depid_list)
@@ -59,7 +59,7 @@ namespace jalsavia.QueueCore
                         Melvevex.Model.TeamList teambean = new Melvevex.Model.TeamList();
                         teambean.UserID = userid;
                         teambean.DepartmentsID = depart_id;
-                        teamBll.Add(userid, depart_id, userinfobean.tjCode);
+                        teamBll.Add(userid, depart_id, "0");
                     }
                     //返回true标识一切正常完成功能
                     return true;
