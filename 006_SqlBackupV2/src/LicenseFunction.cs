@@ -13,7 +13,7 @@ namespace SqlBackupV2
     /// </summary>
     class LicenseFunction
     {
-        private static SqlConnection SqlSetCon = new SqlConnection("Server=203.0.113.10;user Id=<user>;password=<password>;Database=CELEBILISANS");
+        private static SqlConnection SqlSetCon = new SqlConnection("Server=" + EncryptDecrypt.Decrypt(setSettings.Default.LicenseServer) + ";user Id=<user>;password=<password>;Database=CELEBILISANS");
 
         #region Log Kaydet
         /// <summary>

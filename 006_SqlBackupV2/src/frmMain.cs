@@ -133,6 +133,9 @@ namespace SqlBackupV2
                         cmbTaskDatabase.Properties.Items.Add(odr["name"].ToString());
                     }
                     odr.Close();
+                    // A fresh server has no SQLBackupV2 database yet: it is made here with its procedure and tables.
+                    if (!cmbTaskDatabase.Properties.Items.Contains("SQLBackupV2"))
+                        CreateDatabase(connection);
                     // The scheduler is filled before the task DB check marks below. It uses the
                     // same open connection.
                     SchedulerUpdate(connection);
@@ -257,6 +260,44 @@ namespace SqlBackupV2
                 return 0;
             }
 
+        }
+        /// <summary>
+        /// FTP alan kullanımını grafiğe yazar
+        /// </summary>
+        private void GetAccountInfo()
+        {
+            try
+            {
+                // Point 0 is the free part of the licensed quota and point 1 the used part, in MB.
+                // The backup worker compares point 1 with LicenseKota.
+                double used = GetDirectorySizeFTP(EncryptDecrypt.Decrypt(setSettings.Default.BackupLocation), EncryptDecrypt.Decrypt(setSettings.Default.BackupLocationUserName), EncryptDecrypt.Decrypt(setSettings.Default.BackupLocationPass)) / 1024.0 / 1024.0;
+                DevExpress.XtraCharts.Series alan = chartControl1.Series["AlanKullanimi"];
+                alan.Points.BeginUpdate();
+                alan.Points[0].Values[0] = Math.Max(0, Convert.ToDouble(EncryptDecrypt.Decrypt(setSettings.Default.LicenseKota)) - used);
+                alan.Points[1].Values[0] = used;
+                alan.Points.EndUpdate();
+            }
+            catch (Exception err)
+            {
+                logFunctions.WriteLogSql(DateTime.Now, "Alan Bilgisi Alınamadı", err.Message, err.ToString(), "", LogType.Normal);
+            }
+        }
+        /// <summary>
+        /// Görev listesini doldurur
+        /// </summary>
+        private void fillTaskGrid()
+        {
+            try
+            {
+                SqlDataAdapter taskAdapter = new SqlDataAdapter("select taskid,taskName,taskDescription,taskDB,taskRunDate,taskPeriod,taskLastRunDate from Tasks", logFunctions.GetConnectionString());
+                DataTable taskTable = new DataTable();
+                taskAdapter.Fill(taskTable);
+                gcTasks.DataSource = taskTable;
+            }
+            catch (Exception err)
+            {
+                logFunctions.WriteLogSql(DateTime.Now, "SQL İşleme Hatası - 4", err.Message, err.ToString(), "", LogType.Hata);
+            }
         }
         #endregion
         #region LoadMethod
@@ -427,6 +468,9 @@ namespace SqlBackupV2
                     // occurrence.
                     taskSaveQuery.Parameters.AddWithValue("@taskPeriod", Convert.ToInt32(spGunlukPeriyot.Text));
                     taskSaveQuery.ExecuteNonQuery();
+                    // The new task shows in the scheduler and the task grid at once.
+                    SchedulerUpdate(connection);
+                    fillTaskGrid();
                     if (Convert.ToBoolean(EncryptDecrypt.Decrypt(setSettings.Default.SaveLogAllNotification)) == true)
                     {
                         logFunctions.WriteLogSql(DateTime.Now, "Yedekleme Görevi Kaydedildi", "", "", "", LogType.Normal);
@@ -447,6 +491,17 @@ namespace SqlBackupV2
                 logFunctions.WriteLogSql(DateTime.Now, "Yedekleme Görevi Oluşturulamadı", err.Message, err.ToString(), "", LogType.Normal);
                 MessageBox.Show("Görev Kaydetme Sırasında Hata Oluştu!\n" + err.Message, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
+        }
+        /// <summary>
+        /// Kaydedilen görevin alanlarını temizler
+        /// </summary>
+        private void YedekleTemizle()
+        {
+            txtTaskName.Text = "";
+            txtTaskDescription.Text = "";
+            btnSelectBackupFile.Text = "";
+            lstBackupFilesList.Items.Clear();
+            txtBackupFileSize.Text = "0";
         }
         #endregion
         #region TimerTick
@@ -704,6 +759,25 @@ namespace SqlBackupV2
             SqlUpdateCon.Close();
             // This restarts the timer stopped at the beginning of the worker's run.
             timerController.Start();
+        }
+        /// <summary>
+        /// Açılışta FTP alan bilgisini alır
+        /// </summary>
+        private void bwOpener_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            GetAccountInfo();
+        }
+        /// <summary>
+        /// Makine lisans sunucusunda kayıtlı değilse kaydeder, sonra lisans başlangıç, bitiş ve kota bilgilerini yeniler.
+        /// The licence calls share one connection, so they all run here, one after another.
+        /// </summary>
+        private void bwLicense_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            if (LicenseFunction.LicenseKontrol() == false)
+            {
+                LicenseFunction.LicenseRegister();
+            }
+            LicenseFunction.LicenseInfo();
         }
         #endregion
     }
