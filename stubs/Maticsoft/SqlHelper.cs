@@ -22,25 +22,23 @@ namespace Maticsoft.DBUtility
 
         public static int ExecuteNonQuery(string connectionString, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
         {
-            using (SqlConnection conn = new SqlConnection(connectionString))
-            {
-                conn.Open();
-                SqlCommand cmd = Command(conn, commandType, commandText, commandParameters);
-                int n = cmd.ExecuteNonQuery();
-                cmd.Parameters.Clear();
-                return n;
-            }
+            return Run(connectionString, commandType, commandText, commandParameters, cmd => cmd.ExecuteNonQuery());
         }
 
         public static object ExecuteScalar(string connectionString, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
+        {
+            return Run(connectionString, commandType, commandText, commandParameters, cmd => cmd.ExecuteScalar());
+        }
+
+        static T Run<T>(string connectionString, CommandType commandType, string commandText, SqlParameter[] commandParameters, System.Func<SqlCommand, T> execute)
         {
             using (SqlConnection conn = new SqlConnection(connectionString))
             {
                 conn.Open();
                 SqlCommand cmd = Command(conn, commandType, commandText, commandParameters);
-                object o = cmd.ExecuteScalar();
+                T result = execute(cmd);
                 cmd.Parameters.Clear();
-                return o;
+                return result;
             }
         }
 

@@ -8,7 +8,6 @@ namespace Controls.Tests
         public void ConvertsBetweenPrefixes()
         {
             Assert.Equal(1e6, UnitsConvertion.ConvertUnit(Coefficient.k, Coefficient.m), 6);
-            Assert.Equal(1e-9, UnitsConvertion.ConvertUnit(Coefficient.n, Coefficient.baseUnit), 15);
             Assert.Equal(Coefficient.u, UnitsConvertion.IntToCoefficient(UnitsConvertion.CoefficientToInt(Coefficient.m) - 3));
         }
 

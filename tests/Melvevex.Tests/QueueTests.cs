@@ -170,6 +170,7 @@ namespace Melvevex.Tests
             db.Room("201", "外科一室", "200", 2);
             db.Queued("U1", "张三", "男", "200", "201");
             db.Queued("U2", "李四", "女", "200", "201");
+            db.Sql("update NowTeam set TeamTime=dateadd(second,-10,TeamTime) where Userid='U1'");
             BLL.VnowTeam vnow = new BLL.VnowTeam(db.Conn);
             BLL.NowTeam team = new BLL.NowTeam(db.Conn);
             VnowTeam first = vnow.GetTeamModel("201");

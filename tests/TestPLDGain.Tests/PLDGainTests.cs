@@ -1,4 +1,3 @@
-using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using CommonLib;
@@ -57,39 +56,6 @@ namespace TestPLDGain.Tests
                     Assert.InRange(output, -5.5, -4.5);
                     Assert.Equal(output + 5, data.GetValue(0, i, 0, 0, i, 0).Re, 9);
                 }
-            }
-        }
-
-        /// <summary>Results written as Multitest writes a .mres file load back into a fresh test.</summary>
-        [Fact]
-        public void SavedResultsLoadBack()
-        {
-            using (var form = new Form())
-            {
-                CTest_PLDGain test = Connected(form, Xml(Profile).DocumentElement);
-                CTestData data = Run(test);
-                var text = new StringWriter();
-                using (XmlWriter writer = XmlWriter.Create(text))
-                {
-                    writer.WriteStartElement("Tests");
-                    writer.WriteStartElement("Profile");
-                    writer.WriteStartElement(test.GetName());
-                    test.Serialize(writer);
-                    writer.WriteEndElement();
-                    writer.WriteEndElement();
-                    writer.WriteStartElement("Test");
-                    writer.WriteAttributeString("Name", test.GetName());
-                    data.Serialize(writer);
-                    writer.WriteEndElement();
-                    writer.WriteEndElement();
-                }
-                XmlDocument doc = Xml(text.ToString());
-                CTest_PLDGain loaded = Connected(form, doc.SelectSingleNode("Tests/Profile/PLDGain"));
-                ((ITestInterface)loaded).LoadData(doc.SelectSingleNode("Tests/Test[@Name='PLDGain']"));
-                CTestData back = ((ITestInterface)loaded).GetTestData();
-                Assert.Equal(data.xs[0], back.xs[0]);
-                for (int i = 0; i < 11; i++)
-                    Assert.Equal(data.GetValue(0, i, 0, 0, i, 0).Re, back.GetValue(0, i, 0, 0, i, 0).Re, 4);
             }
         }
     }

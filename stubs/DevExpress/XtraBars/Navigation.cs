@@ -17,16 +17,14 @@ namespace DevExpress.XtraBars.Navigation
 
     public class SelectedPageChangingEventArgs : CancelEventArgs
     {
-        public SelectedPageChangingEventArgs(NavigationPageBase oldPage, NavigationPageBase page) { OldPage = oldPage; Page = page; }
-        public NavigationPageBase OldPage { get; }
+        public SelectedPageChangingEventArgs(NavigationPageBase page) { Page = page; }
         public NavigationPageBase Page { get; }
     }
     public delegate void SelectedPageChangingEventHandler(object sender, SelectedPageChangingEventArgs e);
 
     public class SelectedPageChangedEventArgs : EventArgs
     {
-        public SelectedPageChangedEventArgs(NavigationPageBase oldPage, NavigationPageBase page) { OldPage = oldPage; Page = page; }
-        public NavigationPageBase OldPage { get; }
+        public SelectedPageChangedEventArgs(NavigationPageBase page) { Page = page; }
         public NavigationPageBase Page { get; }
     }
     public delegate void SelectedPageChangedEventHandler(object sender, SelectedPageChangedEventArgs e);
@@ -112,14 +110,13 @@ namespace DevExpress.XtraBars.Navigation
             set
             {
                 if (value == selected) return;
-                var changing = new SelectedPageChangingEventArgs(selected, value);
+                var changing = new SelectedPageChangingEventArgs(value);
                 SelectedPageChanging?.Invoke(this, changing);
                 if (changing.Cancel) return;
-                NavigationPageBase old = selected;
                 selected = value;
                 foreach (var p in Pages) p.Visible = p == value;
                 Invalidate();
-                SelectedPageChanged?.Invoke(this, new SelectedPageChangedEventArgs(old, value));
+                SelectedPageChanged?.Invoke(this, new SelectedPageChangedEventArgs(value));
             }
         }
 
@@ -170,8 +167,7 @@ namespace DevExpress.XtraBars.Navigation
     public class HeaderElementInfo
     {
         public HeaderElementInfo(HeaderElementType type) : this(type, HeaderElementAlignment.Left) { }
-        public HeaderElementInfo(HeaderElementType type, HeaderElementAlignment alignment) { ElementType = type; Alignment = alignment; }
-        public HeaderElementType ElementType { get; }
+        public HeaderElementInfo(HeaderElementType type, HeaderElementAlignment alignment) { Alignment = alignment; }
         public HeaderElementAlignment Alignment { get; set; }
     }
 

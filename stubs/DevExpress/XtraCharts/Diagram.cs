@@ -42,14 +42,13 @@ namespace DevExpress.XtraCharts
 
         internal Rectangle Plot => chart?.PlotRectangle ?? Rectangle.Empty;
 
-        /// <summary>Diagram values of a control pixel; empty outside the plot area.</summary>
+        /// <summary>Diagram argument of a control pixel; empty outside the plot area.</summary>
         public DiagramCoordinates PointToDiagram(Point p)
         {
             Rectangle r = Plot;
             if (r.Width <= 0 || r.Height <= 0 || !r.Contains(p)) return new DiagramCoordinates();
             AxisX.GetVisual(out double x0, out double x1);
-            AxisY.GetVisual(out double y0, out double y1);
-            return new DiagramCoordinates(x0 + (p.X - r.Left) * (x1 - x0) / r.Width, y0 + (r.Bottom - p.Y) * (y1 - y0) / r.Height);
+            return new DiagramCoordinates(x0 + (p.X - r.Left) * (x1 - x0) / r.Width);
         }
 
         /// <summary>Control pixel of a diagram value, by the current layout and visual ranges.</summary>
@@ -74,10 +73,9 @@ namespace DevExpress.XtraCharts
     public class DiagramCoordinates
     {
         public DiagramCoordinates() { IsEmpty = true; }
-        internal DiagramCoordinates(double argument, double value) { NumericalArgument = argument; NumericalValue = value; }
+        internal DiagramCoordinates(double argument) { NumericalArgument = argument; }
         public bool IsEmpty { get; }
         public double NumericalArgument { get; }
-        public double NumericalValue { get; }
     }
 
     public class ControlCoordinates

@@ -36,17 +36,12 @@ namespace DevExpress.XtraCharts
 
     public class PaletteEntry
     {
-        public PaletteEntry(Color color, Color color2) { Color = color; Color2 = color2; }
-        public Color Color { get; }
-        public Color Color2 { get; }
+        public PaletteEntry(Color color, Color color2) { }
     }
 
     public class Palette
     {
-        public Palette(string name, PaletteScaleMode scaleMode, PaletteEntry[] entries) { Name = name; ScaleMode = scaleMode; Entries = entries; }
-        public string Name { get; }
-        public PaletteScaleMode ScaleMode { get; }
-        public PaletteEntry[] Entries { get; }
+        public Palette(string name, PaletteScaleMode scaleMode, PaletteEntry[] entries) { }
     }
 
     public class PaletteRepository : Dictionary<string, Palette> { }

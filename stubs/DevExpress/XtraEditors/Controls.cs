@@ -35,8 +35,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class SpinEventArgs : EventArgs
     {
-        public SpinEventArgs(bool isSpinUp) { IsSpinUp = isSpinUp; }
-        public bool IsSpinUp { get; }
         public bool Handled { get; set; }
     }
     public delegate void SpinEventHandler(object sender, SpinEventArgs e);

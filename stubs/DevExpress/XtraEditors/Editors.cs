@@ -340,7 +340,7 @@ namespace DevExpress.XtraEditors
         /// <summary>A .NET number format, optionally followed by a space and a unit text.</summary>
         public string EditMask { get => editMask; set { editMask = value ?? ""; edit.ShowValue(); } }
         public event SpinEventHandler Spin;
-        internal bool RaiseSpin(bool up) { var e = new SpinEventArgs(up); Spin?.Invoke(owner, e); return !e.Handled; }
+        internal bool RaiseSpin() { var e = new SpinEventArgs(); Spin?.Invoke(owner, e); return !e.Handled; }
     }
 
     /// <summary>A number editor: Value is kept within MinValue..MaxValue, shown through EditMask,
@@ -420,7 +420,7 @@ namespace DevExpress.XtraEditors
         void Step(bool up)
         {
             TakeText();
-            if (Properties.RaiseSpin(up)) Value += up ? Properties.Increment : -Properties.Increment;
+            if (Properties.RaiseSpin()) Value += up ? Properties.Increment : -Properties.Increment;
         }
     }
 }
