@@ -232,10 +232,10 @@ namespace Multitest
             bDiscret = true;
             bBlockEvents = false;
 
-            comboBoxF.Tag = VarParamID.FREQUENCY;
-            comboBoxAtt.Tag = VarParamID.ATTENUATION;
-            comboBoxPh.Tag = VarParamID.BIAS_PHASE;
-            comboBoxP.Tag = VarParamID.OUT_POWER;
+            comboBoxF.Tag = VarParamID.F;
+            comboBoxAtt.Tag = VarParamID.Att;
+            comboBoxPh.Tag = VarParamID.Ph;
+            comboBoxP.Tag = VarParamID.P;
 
             comboArgs = new ComboBoxEdit[4];
             comboArgs[0] = comboBoxF;
@@ -343,7 +343,7 @@ namespace Multitest
             {
                 serie.Visible = false;
             }
-            if ((pMainForm.GetTest(index) != null) && (pMainForm.GetTest(index).TestStatus != CTestProperties.TestStatus.UNDEFINED))
+            if ((pMainForm.GetTest(index) != null) && (pMainForm.GetTest(index).TestStatus != CTestProperties.TestStatus.NoData))
             {
                 bBlockEvents = true;
                 pCurrentData = pMainForm.GetTest(index).GetTestData();
@@ -422,21 +422,21 @@ namespace Multitest
                     // With one argument and no input-power parameter, the F and P groups show only
                     // when that parameter has a single value. The groups are stacked from nY and
                     // the panels below are moved to follow them.
-                    if (pMainForm.GetTest(index).GetVar(VarParamID.IN_POWER) == null)
+                    if (pMainForm.GetTest(index).GetVar(VarParamID.Ch) == null)
                     {
                         // 23 is the top of groupX and 6 is the gap between stacked groups. The
                         // fixed Top values in the other branches assume the designer layout.
                         int nY = 23 + groupX.Height + 6;
                         comboBoxF.Visible = false;
                         labelFText.Visible = true;
-                        CVariableParam var = pMainForm.GetTest(index).GetVar(VarParamID.FREQUENCY);
+                        CVariableParam var = pMainForm.GetTest(index).GetVar(VarParamID.F);
                         groupF.Visible = (var.N == 1);
                         labelFText.Text = var[0] + " " + LocRM.GetString("unitMHz");
                         groupF.Top = nY;
                         nY += groupF.Visible ? groupF.Height + 6 : 0;
                         comboBoxP.Visible = false;
                         labelPText.Visible = true;
-                        var = pMainForm.GetTest(index).GetVar(VarParamID.OUT_POWER);
+                        var = pMainForm.GetTest(index).GetVar(VarParamID.P);
                         groupP.Visible = (var.N == 1);
                         labelPText.Text = var[0] + " " + LocRM.GetString("unitDBM");
                         groupP.Top = nY;
@@ -471,7 +471,7 @@ namespace Multitest
                 for (int i = 0; i < 4; i++)
                 {
                     CVariableParam var = pMainForm.GetTest(index).GetVar((VarParamID)comboArgs[i].Tag);
-                    if ((VarParamID)comboArgs[i].Tag == VarParamID.OUT_POWER)
+                    if ((VarParamID)comboArgs[i].Tag == VarParamID.P)
                         curVarP = var;
                     comboArgs[i].Properties.Items.Clear();
                     for (int j = 0; j < var.N; j++)
@@ -484,7 +484,7 @@ namespace Multitest
                     comboArgs[i].Enabled = (comboArgs[i].Properties.Items.Count > 1);
                 }
                 {
-                    CVariableParam var = pMainForm.GetTest(index).GetVar(VarParamID.IN_POWER);
+                    CVariableParam var = pMainForm.GetTest(index).GetVar(VarParamID.Ch);
                     if (var != null)
                     {
                         curVarP = var;
@@ -585,10 +585,10 @@ namespace Multitest
         {
             switch (status)
             {
-                case CTestProperties.TestStatus.UNDEFINED: return Multitest.Properties.Resources.test_0.ToBitmap();
-                case CTestProperties.TestStatus.PARTED: return Multitest.Properties.Resources.test_1.ToBitmap();
-                case CTestProperties.TestStatus.COMPLETE: return Multitest.Properties.Resources.test_2.ToBitmap();
-                case CTestProperties.TestStatus.FAILED: return Multitest.Properties.Resources.test_3.ToBitmap();
+                case CTestProperties.TestStatus.NoData: return Multitest.Properties.Resources.test_0.ToBitmap();
+                case CTestProperties.TestStatus.Parted: return Multitest.Properties.Resources.test_1.ToBitmap();
+                case CTestProperties.TestStatus.Finished: return Multitest.Properties.Resources.test_2.ToBitmap();
+                case CTestProperties.TestStatus.Failed: return Multitest.Properties.Resources.test_3.ToBitmap();
                 default: return Multitest.Properties.Resources.test_0.ToBitmap();
             }
         }
@@ -611,14 +611,14 @@ namespace Multitest
             for (int i = 0; i < 4; i++)
                 comboArgs[i].Enabled = !(pCurrentData.CurrentType() == (VarParamID)comboArgs[i].Tag);
 
-            if (curVarP.id == VarParamID.IN_POWER)
+            if (curVarP.id == VarParamID.Ch)
                 comboArgs[3].Enabled = curVarP.N <= 1;
 
             double lastPhase = 0.0;
             double att = 0.0;
             // When the sweep runs over output power, the X axis is shifted by the attenuation of
             // the current series so that dB magnitudes line up.
-            if ((pCurrentData.CurrentType() == VarParamID.OUT_POWER) && (currentSeries >= 0) && (pCurrentData.attOut.Length > currentSeries))
+            if ((pCurrentData.CurrentType() == VarParamID.P) && (currentSeries >= 0) && (pCurrentData.attOut.Length > currentSeries))
                 att = -pCurrentData.attOut[currentSeries];
 
             int n = 0;
@@ -903,7 +903,7 @@ namespace Multitest
         /// </summary>
         private void ToolStripButtonExp_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if ((pCurrentData.CurrentType() == VarParamID.FREQUENCY) &&
+            if ((pCurrentData.CurrentType() == VarParamID.F) &&
                 ((pCurrentData.NamesMeasure[currentSeries] == "S11") ||
                 (pCurrentData.NamesMeasure[currentSeries] == "S21") ||
                 (pCurrentData.NamesMeasure[currentSeries] == "S12") ||
@@ -936,7 +936,7 @@ namespace Multitest
                 }
                 if (saveFileDialogS2P.ShowDialog() != DialogResult.OK) return;
                 using (StreamWriter writer = new StreamWriter(saveFileDialogS2P.FileName))
-                    Complex.WriteS2P(writer, freq, s, comboBoxFormat.SelectedIndex <= 2 ? TypeS2P.S2P : TypeS2P.S2P_NOISE);
+                    Complex.WriteS2P(writer, freq, s, comboBoxFormat.SelectedIndex <= 2 ? TypeS2P.dB : TypeS2P.RI);
             }
             else
             {
@@ -965,7 +965,7 @@ namespace Multitest
                                     // 2400000. The chart holds the same MHz unit that the F label
                                     // shows. Commas are replaced so that locales with a decimal
                                     // comma still write points.
-                                    var str = Convert.ToString(chart.Series[s].Points[k].NumericalArgument * (pCurrentData.CurrentType() == VarParamID.FREQUENCY ? 1e6 : 1)).Replace(',', '.');
+                                    var str = Convert.ToString(chart.Series[s].Points[k].NumericalArgument * (pCurrentData.CurrentType() == VarParamID.F ? 1e6 : 1)).Replace(',', '.');
                                     str += (saveFileDialog3.FilterIndex == 1) ? "," : "\t";
                                     str += chart.Series[s].Points[k].Values[0].ToString().Replace(',', '.');
                                     writer.WriteLine(str);

@@ -198,7 +198,7 @@ namespace Multitest
         public void TestsConfigSave()
         {
             // Формируем путь
-            string folder_path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "//Dorlabex//Multitest//config.xml";
+            string folder_path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Dorlabex\\Multitest\\config.xml";
             // Сохраняем настройки во внешний файл
             XmlWriterSettings settings = new XmlWriterSettings()
             {

@@ -245,7 +245,7 @@ namespace Multitest
 			R4Const = new DevConst(10, 26e3);
 
 			// подключаем библиотеку
-			MiVisa.GetDefaultRM(ref VisaManager);
+			MiVisa.GetDefaultRM(out VisaManager);
 			// обнуляем все подключения (все подключения по сессии)
 			R4MSession = BUSession = SK4MSession = PSSession = nCurPSCount = 0;
 
@@ -653,10 +653,12 @@ namespace Multitest
 					} while ((pRunThread.ThreadState == ThreadState.Running) || (pRunThread.ThreadState == ThreadState.WaitSleepJoin));
 
 					// если есть ошибки - выводим сообщение и заканчиваем работу
-					if (!String.IsNullOrEmpty(threadError) || !bProcFlag)
+					// A test clears bProcFlag when it finishes, so a user stop is told by toolRun
+					// having been unchecked.
+					if (!String.IsNullOrEmpty(threadError) || !toolRun.Checked)
 					{
 						ShowProgress(LocRM.GetString("strErrorrrr"), 1);
-						if (!bProcFlag)
+						if (!toolRun.Checked)
 						{
 							XtraMessageBox.Show(this, LocRM.GetString("strMeasUserCorrupt"), LocRM.GetString("strAttrntion"),
 								MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -700,8 +702,8 @@ namespace Multitest
 			else
 			{
 				// Stopping a full run aborts the worker thread. DoWork catches
-				// ThreadAbortException and clears bProcFlag and bPauseFlag, so the loop in the
-				// other branch sees a user stop rather than a failure.
+				// ThreadAbortException and clears bProcFlag and bPauseFlag; the loop in the other
+				// branch sees toolRun unchecked and reports a user stop rather than a failure.
 				pRunThread.Abort();
 				CurrentTest.StopTest();
 				// Join after StopTest so no instrument commands below interleave with a
@@ -744,7 +746,7 @@ namespace Multitest
 				StringBuilder strID = new StringBuilder(1000);
 
 				if (Errors.CheckResult(MiVisa.Open(VisaManager,
-					"TCPIP::" + pSettings.Address_R4M + "::8888::SOCKET::VNA", 1, 5000, ref R4MSession)) == 0)
+					"TCPIP::" + pSettings.Address_R4M + "::8888::SOCKET::VNA", 1, 5000, out R4MSession)) == 0)
 				{
 					// выставляем таймаут = 10 с (так как сброс занимает ~ 4 с)
 					Errors.CheckResult(MiVisa.SetAttribute(R4MSession, 0x3FFF001A, 10000));
@@ -943,8 +945,8 @@ namespace Multitest
 									writer.WriteValue(test.GetName());
 									writer.WriteEndAttribute();
 									test.GetTestData().Serialize(writer);
-									// Writing results marks each saved test as MeasurementDone.
-									test.TestStatus = CTestProperties.TestStatus.MeasurementDone;
+									// Writing results marks each saved test as Saved.
+									test.TestStatus = CTestProperties.TestStatus.Saved;
 									writer.WriteEndElement();
 								}
 							}
@@ -1086,7 +1088,7 @@ namespace Multitest
 
 				StringBuilder strID = new StringBuilder(1000);
 				if (Errors.CheckResult(MiVisa.Open(VisaManager,
-					"TCPIP::" + pSettings.Address_BU + "::8888::SOCKET::TRM", 1, 3000, ref BUSession)) == 0)
+					"TCPIP::" + pSettings.Address_BU + "::8888::SOCKET::TRM", 1, 3000, out BUSession)) == 0)
 				{
 					toolBU.Checked = true;
 					Errors.CheckResult(MiVisa.Queryf(BUSession, "*IDN?\n", "%T", strID));
@@ -1136,7 +1138,7 @@ namespace Multitest
 				Application.DoEvents();
 
 				if (Errors.CheckResult(MiVisa.Open(VisaManager,
-					"TCPIP::" + pSettings.Address_X5M + "::8888::SOCKET::SA", 1, 5000, ref SK4MSession)) == 0)
+					"TCPIP::" + pSettings.Address_X5M + "::8888::SOCKET::SA", 1, 5000, out SK4MSession)) == 0)
 				{
 					toolSK4M.Checked = true;
 					// выполняем сброс
@@ -1169,7 +1171,7 @@ namespace Multitest
 
 				StringBuilder strID = new StringBuilder(1000);
 				if (Errors.CheckResult(MiVisa.Open(VisaManager,
-					"TCPIP::" + pSettings.Address_G7M + "::8888::SOCKET::GEN", 1, 5000, ref G7MSession)) == 0)
+					"TCPIP::" + pSettings.Address_G7M + "::8888::SOCKET::GEN", 1, 5000, out G7MSession)) == 0)
 				{
 					toolG7M.Checked = true;
 					Errors.CheckResult(MiVisa.Queryf(G7MSession, "*IDN?\n", "%T", strID));
@@ -1201,7 +1203,7 @@ namespace Multitest
 
 				StringBuilder strID = new StringBuilder(1000);
 				if (Errors.CheckResult(MiVisa.Open(VisaManager,
-					"TCPIP::" + pSettings.Address_PS + "::inst0::INSTR", 1, 5000, ref PSSession)) == 0)
+					"TCPIP::" + pSettings.Address_PS + "::inst0::INSTR", 1, 5000, out PSSession)) == 0)
 				{
 					toolPS.Checked = true;
 					Errors.CheckResult(MiVisa.Queryf(PSSession, "*IDN?\n", "%T", strID));
@@ -1352,6 +1354,7 @@ namespace Multitest
 			bFormToolClosed = true;
 			SaveProfile("last", false);
 			SaveTheme();
+			SaveLineThickness();
 			Application.Exit();
 		}
 
@@ -1552,7 +1555,7 @@ namespace Multitest
 		//нельзя (или Power не считывается с измерителя) неясно...
 		private void StopPLDDevices()
 		{
-			foreach (BaseTest Test in Tests)
+			foreach (ITestInterface Test in Tests)
 			{
 				if (!Test.Is_R4M_Needed() && !Test.Is_G7M_Needed() && !Test.Is_SK4M_Needed())
 				{

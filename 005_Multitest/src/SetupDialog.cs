@@ -243,7 +243,7 @@ namespace Multitest
             // declaration text; other licence types leave the unregistered texts in place.
             foreach (License lic in licenses.UsingLicenses)
             {
-                if ((lic.Type == EType.Full) || (lic.Type == EType.Autonomous))
+                if ((lic.Type == EType.avaible) || (lic.Type == EType.trial))
                 {
                     activated = true;
                     sLic = LocRM.GetString("strLicReg");

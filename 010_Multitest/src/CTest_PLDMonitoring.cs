@@ -715,7 +715,7 @@ namespace Multitest
                             j++;
                         }
                     }
-                    TestStatus = j > 0 ? CTestProperties.TestStatus.bTestResultOK : CTestProperties.TestStatus.bTestResultNA;
+                    TestStatus = j > 0 ? CTestProperties.TestStatus.Finished : CTestProperties.TestStatus.NoData;
                     Application.DoEvents();
                 }
             }
@@ -727,7 +727,7 @@ namespace Multitest
         /// </summary>
         protected override CTestData CreateTestData()
         {
-            status = CTestProperties.TestStatus.bTestResultNA;
+            status = CTestProperties.TestStatus.NoData;
 
             TestData = new CTestData();
             TestData.listVar = new CVariableParam[5];
