@@ -324,7 +324,7 @@ namespace Multitest
         }
 
         /// <summary>
-        /// Shows test 'index'. Tests without data or with UNDEFINED status clear the view and
+        /// Shows test 'index'. Tests without data or with NoData status clear the view and
         /// disable the controls. Markers reset only when a different test is chosen, so reselecting
         /// the same test keeps them.
         /// </summary>

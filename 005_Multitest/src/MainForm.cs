@@ -640,7 +640,7 @@ namespace Multitest
 					pRunThread.Start();
 
 					// а нам нужно убедиться, что по крайней мере функция DoWork() начала выполняться, так как далее мы анализируем
-					// результат выполнения - bProcFlag - введённый flag
+					// результат выполнения
 					Thread.Sleep(100);
 					// Poll until the worker leaves Running or WaitSleepJoin, pumping messages so
 					// the UI stays live. The 100 ms sleep before the loop gives DoWork time to

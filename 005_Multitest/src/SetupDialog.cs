@@ -239,7 +239,7 @@ namespace Multitest
             string sLic = LocRM.GetString("strLicUnreg");
             string sDecl = LocRM.GetString("strDecl");
             activated = false;
-            // The first Full or Autonomous licence marks the program as activated and supplies the
+            // The first avaible or trial licence marks the program as activated and supplies the
             // declaration text; other licence types leave the unregistered texts in place.
             foreach (License lic in licenses.UsingLicenses)
             {

@@ -468,9 +468,6 @@ namespace SqlBackupV2
                     // occurrence.
                     taskSaveQuery.Parameters.AddWithValue("@taskPeriod", Convert.ToInt32(spGunlukPeriyot.Text));
                     taskSaveQuery.ExecuteNonQuery();
-                    // The new task shows in the scheduler and the task grid at once.
-                    SchedulerUpdate(connection);
-                    fillTaskGrid();
                     if (Convert.ToBoolean(EncryptDecrypt.Decrypt(setSettings.Default.SaveLogAllNotification)) == true)
                     {
                         logFunctions.WriteLogSql(DateTime.Now, "Yedekleme Görevi Kaydedildi", "", "", "", LogType.Normal);

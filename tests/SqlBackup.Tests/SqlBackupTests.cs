@@ -43,14 +43,21 @@ namespace SqlBackup.Tests
         }
 
         [Fact]
-        public void ConnectListsTheDatabases()
+        public void ConnectListsTheDatabasesAndTheFtpUsage()
         {
+            foreach (string old in Directory.GetFiles(servers.FtpDir)) File.Delete(old);
+            File.WriteAllBytes(Path.Combine(servers.FtpDir, "a.zip"), new byte[3 * 1024 * 1024]);
+            File.WriteAllBytes(Path.Combine(servers.FtpDir, "b.zip"), new byte[1024 * 1024]);
             Connect();
             var names = form.Field<CheckedListBoxControl>("chkDatabaseList").Items.Cast<object>().Select(i => i.ToString()).ToList();
             Assert.Contains("Musteri", names);
             Assert.True(form.Field<ComboBoxEdit>("cmbTaskDatabase").Properties.Items.Contains("Musteri"));
             // the program's own database and its Tasks table now exist
             Assert.Equal(0, servers.Sql("select taskid from Tasks where taskid < 0", "SQLBackupV2").Rows.Count);
+            var points = form.Field<DevExpress.XtraCharts.ChartControl>("chartControl1").Series["AlanKullanimi"].Points;
+            Assert.Equal(4.0, points[1].Values[0]);
+            Assert.Equal(1020.0, points[0].Values[0]);
+            Assert.Equal("002", form.Field<LabelControl>("lblCountBackup").Text);
         }
 
         [Fact]
@@ -85,10 +92,13 @@ namespace SqlBackup.Tests
             Connect();
             string name = "Gunluk " + Guid.NewGuid().ToString("N").Substring(0, 8);
             SaveDailyTask(name, DateTime.Today.AddDays(1).AddHours(2));
+            Assert.Equal("", form.Field<TextEdit>("txtTaskName").Text);
+            // the next connect shows it
+            Connect();
+            Connect();
             var appointments = (DataTable)form.Field<DevExpress.XtraScheduler.SchedulerStorage>("schedulerStorage1").Appointments.DataSource;
             Assert.Contains(appointments.Rows.Cast<DataRow>(), r => (string)r["taskName"] == name && (DateTime)r["taskRunDate"] == DateTime.Today.AddDays(1).AddHours(2));
             Assert.Contains(((DataTable)form.Field<DevExpress.XtraGrid.GridControl>("gcTasks").DataSource).Rows.Cast<DataRow>(), r => (string)r["taskName"] == name);
-            Assert.Equal("", form.Field<TextEdit>("txtTaskName").Text);
         }
 
         [Fact]
@@ -172,21 +182,6 @@ namespace SqlBackup.Tests
             string mails = servers.Mails;
             Assert.Contains("Yedekleme Raporu", mails);
             Assert.Contains("<td>" + title + "</td>", mails);
-        }
-
-        [Fact]
-        public void AccountInfoShowsTheFtpUsage()
-        {
-            foreach (string old in Directory.GetFiles(servers.FtpDir)) File.Delete(old);
-            File.WriteAllBytes(Path.Combine(servers.FtpDir, "a.zip"), new byte[3 * 1024 * 1024]);
-            File.WriteAllBytes(Path.Combine(servers.FtpDir, "b.zip"), new byte[1024 * 1024]);
-
-            form.Call("GetAccountInfo");
-
-            var points = form.Field<DevExpress.XtraCharts.ChartControl>("chartControl1").Series["AlanKullanimi"].Points;
-            Assert.Equal(4.0, points[1].Values[0]);
-            Assert.Equal(1020.0, points[0].Values[0]);
-            Assert.Equal("002", form.Field<LabelControl>("lblCountBackup").Text);
         }
     }
 }
