@@ -134,7 +134,8 @@ namespace SqlServerStandIn
                     while (rd.BaseStream.Position < m.Length)
                     {
                         if (m[rd.BaseStream.Position] == 0xFF) { rd.ReadByte(); break; }
-                        var p = new Param { Name = Encoding.Unicode.GetString(rd.ReadBytes(2 * rd.ReadByte())) };
+                        // SQL Server compares names without trailing spaces: "@x " names @x.
+                        var p = new Param { Name = Encoding.Unicode.GetString(rd.ReadBytes(2 * rd.ReadByte())).TrimEnd() };
                         p.Out = (rd.ReadByte() & 1) != 0; p.Type = Tds.ReadType(rd); p.Value = Tds.ReadValue(rd, p.Type);
                         ps.Add(p);
                     }

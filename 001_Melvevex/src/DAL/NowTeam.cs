@@ -107,7 +107,7 @@ namespace Melvevex.DAL
 					new SqlParameter("@EmployeeID", SqlDbType.VarChar,70),
                     new SqlParameter("@EmployeeName", SqlDbType.VarChar,70),
                     new SqlParameter("@TeamTime",SqlDbType.DateTime),
-                    new SqlParameter("@djstate",SqlDbType.Int)};
+                    new SqlParameter("@djstate ",SqlDbType.Int)};
             parameters[0].Value = model.DepartmentsID;
             parameters[1].Value = model.Teamstate;
             parameters[2].Value = model.Remark;
