@@ -40,7 +40,7 @@ namespace SqlBackupV2
         [UserScopedSetting, DefaultSettingValue("3AxnZYU/QIk8GoYJYI9PVg==")] public string LicenseVDaireNo { get => (string)this["LicenseVDaireNo"]; set => this["LicenseVDaireNo"] = value; }
         [UserScopedSetting, DefaultSettingValue("dWr2cJVs/dQK7aXxrYdfcA==")] public string LicenseMakineID { get => (string)this["LicenseMakineID"]; set => this["LicenseMakineID"] = value; }
         [UserScopedSetting, DefaultSettingValue("Uh+EB3lf8rEbA3e3GSal0w==")] public string LicenseMakineAdi { get => (string)this["LicenseMakineAdi"]; set => this["LicenseMakineAdi"] = value; }
-        [UserScopedSetting, DefaultSettingValue("6Dizv2MoIEP9scGKhNqzCg==")] public string LicenseKota { get => (string)this["LicenseKota"]; set => this["LicenseKota"] = value; }
+        [UserScopedSetting, DefaultSettingValue("")] public string LicenseKota { get => (string)this["LicenseKota"]; set => this["LicenseKota"] = value; }
         [UserScopedSetting, DefaultSettingValue("")] public string LicenseBaslangic { get => (string)this["LicenseBaslangic"]; set => this["LicenseBaslangic"] = value; }
         [UserScopedSetting, DefaultSettingValue("")] public string LicenseBitis { get => (string)this["LicenseBitis"]; set => this["LicenseBitis"] = value; }
         [UserScopedSetting, DefaultSettingValue("6tC//vdv1izu8XTprdieaw==")] public string LicenseServer { get => (string)this["LicenseServer"]; set => this["LicenseServer"] = value; }

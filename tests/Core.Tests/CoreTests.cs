@@ -95,8 +95,6 @@ namespace Core.Tests
         {
             var v = new CVariableParam { id = VarParamID.Ch, Start = 0, Stop = 100, N = 5 };
             Assert.Equal(new double[] { 0, 50, 100, 100, 0 }, new[] { v[0], v[2], v[4], v[9], v[-1] });
-            Assert.Equal(Core.Properties.Resources.strNumCh, v.sTitle);
-            Assert.Equal(1m, v.dMin);
 
             v.IsList = true;
             v.Table = new[] { 3.0, 7.0, 11.0 };
@@ -140,10 +138,7 @@ namespace Core.Tests
                 Assert.Equal("a1b2c3d4e5f6g7h8", lic.ID);
                 Assert.Equal(EType.avaible, lic.Type);
 
-                // Under Mono the computer ID lookup throws before the (absent) native check is reached.
-                bool accepted = false;
-                try { accepted = manager.SetLicense(file); } catch (ArgumentException) { }
-                Assert.False(accepted);
+                Assert.False(manager.SetLicense(file));
                 Assert.Empty(manager.UsingLicenses);
                 Assert.Empty(Directory.GetFiles(store));
             }

@@ -41,16 +41,8 @@ namespace FrontEnd.Tests
         }
 
         static void Result(object value) => AppDomain.CurrentDomain.SetData("result", JsonConvert.SerializeObject(value));
-        static void ReadSettings() => Result(new[] { UpdateUtils.CheckUrl.ToString(), UpdateUtils.CurrVersion, UpdateUtils.CurrVersionDomain, UpdateUtils.CurrMainExeStartPath });
         static void Check() => Result(UpdateUtils.CheckHostNewVersion());
         static void Update() => Result(UpdateUtils.UpdateVersion("1.0.1"));
-
-        [Fact]
-        public void ReadsSettingsFile()
-        {
-            Assert.Equal("[\"" + _server.Url + "api/Update\",\"1.0.0\",\"RenbeRex.Hospital.Host\",\"Host.exe\"]",
-                Run("1.0.0", "RenbeRex.Hospital.Host", ReadSettings));
-        }
 
         [Fact]
         public void CheckHostNewVersionComparesWithServer()

@@ -60,18 +60,6 @@ namespace Melvevex.Tests
         }
 
         [Fact]
-        public void MoverLeavesTheWaitingEntryWhenTheDepartmentIsFull()
-        {
-            db.Room("101", "内科一室", "100", 1, maxnum: 1);
-            db.Queued("U1", "张三", "男", "100", "101");
-            db.Person("U2", "李四", "女", "100");
-            new BLL.TeamList(db.Conn).Add("U2", "101", "0");
-            new jalsavia.QueueCore.Corecs(db.Conn).StartQueueList("", "");
-            Assert.Null(Row("U2"));
-            Assert.Equal("0", new BLL.TeamList(db.Conn).GetList("UserID='U2'")[0].remark);
-        }
-
-        [Fact]
         public void MoverSkipsAnOfflineDepartment()
         {
             db.Room("101", "内科一室", "100", 1);

@@ -78,11 +78,14 @@ namespace SqlBackup.Tests
             }
         }
 
-        public DataTable Sql(string text, string database = "master")
+        public DataTable Sql(string text, string database = "master", params SqlParameter[] parameters)
         {
             var table = new DataTable();
             using (var adapter = new SqlDataAdapter(text, SqlConn + ";Database=" + database))
+            {
+                adapter.SelectCommand.Parameters.AddRange(parameters);
                 adapter.Fill(table);
+            }
             return table;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -39,7 +40,7 @@ namespace SqlBackup.Tests
             form.Field<DateEdit>("dateGunlukBaslangic").EditValue = runDate.Date;
             form.Field<TimeEdit>("timeGunlukBaslangıc").EditValue = runDate;
             Assert.Equal(new[] { "Başarılı" }, Ui.Answering(() => form.Call("btnYedekAyarKaydet_Click", null, EventArgs.Empty)));
-            return Convert.ToInt32(servers.Sql("select taskid from Tasks where taskName = '" + name + "'", "SQLBackupV2").Rows[0][0]);
+            return Convert.ToInt32(servers.Sql("select taskid from Tasks where taskName = @name", "SQLBackupV2", new SqlParameter("@name", name)).Rows[0][0]);
         }
 
         [Fact]
@@ -48,6 +49,7 @@ namespace SqlBackup.Tests
             foreach (string old in Directory.GetFiles(servers.FtpDir)) File.Delete(old);
             File.WriteAllBytes(Path.Combine(servers.FtpDir, "a.zip"), new byte[3 * 1024 * 1024]);
             File.WriteAllBytes(Path.Combine(servers.FtpDir, "b.zip"), new byte[1024 * 1024]);
+            setSettings.Default.LicenseKota = EncryptDecrypt.Encrypt("1024");
             Connect();
             var names = form.Field<CheckedListBoxControl>("chkDatabaseList").Items.Cast<object>().Select(i => i.ToString()).ToList();
             Assert.Contains("Musteri", names);
@@ -116,8 +118,8 @@ namespace SqlBackup.Tests
             while (!done) { Application.DoEvents(); Thread.Sleep(50); }
 
             Assert.Equal(before + 1, servers.Sql(refusals, "SQLBackupV2").Rows.Count);
-            Assert.Equal(DBNull.Value, servers.Sql("select taskLastRunDate from Tasks where taskid = " + id, "SQLBackupV2").Rows[0][0]);
-            servers.Sql("delete from Tasks where taskid = " + id, "SQLBackupV2");
+            Assert.Equal(DBNull.Value, servers.Sql("select taskLastRunDate from Tasks where taskid = @id", "SQLBackupV2", new SqlParameter("@id", id)).Rows[0][0]);
+            servers.Sql("delete from Tasks where taskid = @id", "SQLBackupV2", new SqlParameter("@id", id));
         }
 
         [Theory]
@@ -145,11 +147,11 @@ namespace SqlBackup.Tests
                 using (var reader = new StreamReader(zip.GetInputStream(zip.GetEntry("not.txt"))))
                     Assert.Equal("yedeklenecek", reader.ReadToEnd());
             }
-            DataTable runs = servers.Sql("select taskLabel, taskRunDate, taskLastRunDate from Tasks where taskName = 'Yedek " + crypt + "' order by taskid", "SQLBackupV2");
+            DataTable runs = servers.Sql("select taskLabel, taskRunDate, taskLastRunDate from Tasks where taskName = @name order by taskid", "SQLBackupV2", new SqlParameter("@name", "Yedek " + crypt));
             Assert.Equal(3, runs.Rows[0]["taskLabel"]);
             Assert.NotEqual(DBNull.Value, runs.Rows[0]["taskLastRunDate"]);
             Assert.Equal(runDate.AddDays(1), runs.Rows[1]["taskRunDate"]);
-            servers.Sql("delete from Tasks where taskName = 'Yedek " + crypt + "'", "SQLBackupV2");
+            servers.Sql("delete from Tasks where taskName = @name", "SQLBackupV2", new SqlParameter("@name", "Yedek " + crypt));
         }
 
         [Fact]

@@ -170,7 +170,7 @@ namespace Melvevex.DAL
         public int GetQueueNum(string departmentsID)
         {
             StringBuilder sb = new StringBuilder(SQL_SELECT_STR);
-            sb.Append(" and VNowTeam.[DepartmentsID]=@departmentsID");
+            sb.Append(" and VNowTeam.[DepartmentsID]=@departmentsID and [teamlist].[Check]=0");
             SqlParameter[] sp = new SqlParameter[]{
                 new SqlParameter("@departmentsID",departmentsID)
             };
