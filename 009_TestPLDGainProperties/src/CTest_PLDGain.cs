@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -53,6 +54,7 @@ namespace Multitest
             pFramePLS.BindData(pParams.PLS);
             // The meter frame shows the sweep range of the generator frame.
             pFramePLG.ValidateEvent = sender => UpdateRange();
+            pFramePLS.ValidateEvent = sender => { if (sender == pFramePLS.buttonDoNorm) Calibrate(); };
             pFramePLG.Dock = pFramePLS.Dock = DockStyle.Top;
             // Top-docked controls stack from the last added, so the generator comes first.
             panelLeft.Controls.AddRange(new Control[] { pFramePLS, panelPLS, pFramePLG, comboBoxMode, panelPLG });
@@ -249,10 +251,59 @@ namespace Multitest
             UpdateRange();
         }
 
+        /// <summary>
+        /// Also shows the calibrated range; its Tag is false (a warning) when it differs from the
+        /// measurement range.
+        /// </summary>
         private void UpdateRange()
         {
             CPLGGainParam g = pParams.PLG;
-            pFramePLS.SetRange(g.freqStart, g.modeFP == 0 ? g.freqStop : g.freqStart);
+            double stop = g.modeFP == 0 ? g.freqStop : g.freqStart;
+            List<double> f = pParams.PLS.CalibFreq;
+            bool bCal = f?.Count > 0;
+            bool bSame = !bCal || Math.Abs(f[0] - g.freqStart) + Math.Abs(f[f.Count - 1] - stop) < 1e-6;
+            pFramePLS.labelInfoCalibrationRange.Text = !bCal ? "" : string.Format(Resources.strRangeMHZ, f[0], f[f.Count - 1]);
+            pFramePLS.labelInfoCalibrationRange.Tag = bSame;
+            pFramePLS.labelInfoCalibrationRange.ToolTip = bSame ? "" : Resources.strDifferentRange;
+            pFramePLS.SetRange(g.freqStart, stop);
+        }
+
+        /// <summary>
+        /// "Нормировать": with the generator output on the meter input, reads the meter at each
+        /// frequency point at the set power and keeps the offsets (reading minus set power) with
+        /// the meter settings, for RunTest to subtract from the transfer.
+        /// </summary>
+        private void Calibrate()
+        {
+            if (!pFramePLG.Connected || !pFramePLS.Connected)
+            {
+                XtraMessageBox.Show(Resources.strConnectGen, Resources.strCalib);
+                return;
+            }
+            if (XtraMessageBox.Show(Resources.strCalibText, Resources.strCalib, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) != DialogResult.OK)
+                return;
+            // The points RunTest will use; vars stay as they are, as they lay out the results.
+            CPLGGainParam g = pParams.PLG;
+            var frq = new CVariableParam { Start = g.freqStart, Stop = g.modeFP == 0 ? g.freqStop : g.freqStart, N = g.modeFP == 0 ? g.PtsFreq : 1 };
+            var freqs = new List<double>();
+            var offsets = new List<double>();
+            double pOut;
+            pFramePLS.labelInfoCalibrationRange.Text = Resources.msgCalibProcess;
+            pFramePLS.labelInfoCalibrationRange.Refresh();
+            PrepareDevices(true);
+            for (int i = 0; i < frq.N && ReadPower(frq[i], g.pwrStart, out pOut); i++)
+            {
+                freqs.Add(frq[i]);
+                offsets.Add(pOut - g.pwrStart);
+            }
+            PrepareDevices(false);
+            if (freqs.Count == frq.N)
+            {
+                pParams.PLS.CalibFreq = freqs;
+                pParams.PLS.CalibData = offsets;
+            }
+            UpdateRange();
+            XtraMessageBox.Show(freqs.Count == frq.N ? Resources.strCalDone : Resources.strErrorCal, Resources.strCalib);
         }
 
         /// <summary>
@@ -272,15 +323,20 @@ namespace Multitest
         }
 
         /// <summary>
-        /// One reading of the meter as FramePLS takes it: trigger, wait for the operation-complete
-        /// reply (a timeout is retried for up to 10 s), fetch. False when no reading came.
+        /// Sets the generator to freq and pwr and the meter to freq, then takes one reading of the
+        /// meter as FramePLS takes it: trigger, wait for the operation-complete reply (a timeout
+        /// is retried for up to 10 s), fetch. False when no reading came.
         /// </summary>
-        private static bool ReadPower(int session, out double value)
+        private bool ReadPower(double freq, double pwr, out double value)
         {
             var sb = new StringBuilder(1000);
             var timer = Stopwatch.StartNew();
+            int session = pFramePLS.GetPLSSession();
             int res;
             value = double.NaN;
+            MiVisa.Printf(pFramePLG.GetPLGSession(), "FREQ %lf MHz\n", freq);
+            MiVisa.Printf(pFramePLG.GetPLGSession(), "POW %lf\n", pwr);
+            MiVisa.Printf(session, "SENSe:FREQuency %lf MHz\n", freq);
             MiVisa.Printf(session, "INITiate:IMMediate\n");
             MiVisa.Printf(session, "*OPC?\n");
             while ((res = MiVisa.Scanf(session, "%T", sb)) == MiVisa.VI_ERROR_TMO && timer.ElapsedMilliseconds < 10000)
@@ -303,12 +359,17 @@ namespace Multitest
                 pauseFlag = false;
                 return Resources.strConnectGen;
             }
+            // With the switch on, the calibration offset of the nearest calibrated frequency is
+            // subtracted from the transfer.
+            List<double> calFreq = pFramePLS.CalibrationOn && pParams.PLS.CalibFreq?.Count > 0 ? pParams.PLS.CalibFreq : null;
+            if (pFramePLS.CalibrationOn && calFreq == null)
+            {
+                ShowNotify(Resources.strCalWarning, 3000);
+            }
             bBrakeTest = false;
             UpdateVars();
             CreateTestData();
             PrepareDevices(true);
-            int gen = pFramePLG.GetPLGSession();
-            int pls = pFramePLS.GetPLSSession();
             CVariableParam arg = TestData.listVar[0];
             int i = 0;
             for (; i < arg.N && procFlag && !pauseFlag && !bBrakeTest; i++)
@@ -317,15 +378,14 @@ namespace Multitest
                 double freq = pParams.vars[2][i];
                 double pwr = pParams.vars[1][i];
                 double pOut;
-                MiVisa.Printf(gen, "FREQ %lf MHz\n", freq);
-                MiVisa.Printf(gen, "POW %lf\n", pwr);
-                MiVisa.Printf(pls, "SENSe:FREQuency %lf MHz\n", freq);
-                if (!ReadPower(pls, out pOut))
+                if (!ReadPower(freq, pwr, out pOut))
                 {
                     error = Resources.strErrorTimeout;
                     break;
                 }
-                TestData.SetValue((Complex) (pOut - pwr), 0, i, 0, 0, i, 0);
+                double offset = calFreq == null ? 0 : pParams.PLS.CalibData[Enumerable.Range(0, calFreq.Count)
+                    .Aggregate((a, b) => Math.Abs(calFreq[b] - freq) < Math.Abs(calFreq[a] - freq) ? b : a)];
+                TestData.SetValue((Complex) (pOut - pwr - offset), 0, i, 0, 0, i, 0);
                 TestData.SetValue((Complex) pOut, 1, i, 0, 0, i, 0);
             }
             StopTest();

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using CommonLib;
@@ -55,6 +56,34 @@ namespace TestPLDGain.Tests
                     // the meter follows the generator's frequency, else it reads its -70 dBm floor
                     Assert.InRange(output, -5.5, -4.5);
                     Assert.Equal(output + 5, data.GetValue(0, i, 0, 0, i, 0).Re, 9);
+                }
+            }
+        }
+
+        [Fact]
+        public void CalibratedRunSubtractsOffsetOfEachFrequency()
+        {
+            using (var form = new Form())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                CTest_PLDGain test = Connected(form, Xml(Profile).DocumentElement);
+                FramePLSGain frame = test.Controls[0].Controls.OfType<FramePLSGain>().Single();
+                // The user answers OK to "connect the generator to the meter", then to "done".
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm")
+                    .ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                timer.Start();
+                frame.buttonDoNorm.PerformClick();
+                CPLSGainParam cal = frame.GetData();
+                Assert.Equal("100 - 600 МГц", frame.labelInfoCalibrationRange.Text);
+                frame.checkBoxCalibration.IsOn = true;
+                CTestData data = Run(test);
+                for (int i = 0; i < 11; i++)
+                {
+                    double output = data.GetValue(1, i, 0, 0, i, 0).Re;
+                    Assert.Equal(data.xs[0][i], cal.CalibFreq[i], 6);
+                    // generator straight into the meter: the offset is the meter's noise around 0 dB
+                    Assert.InRange(cal.CalibData[i], -0.5, 0.5);
+                    Assert.Equal(output + 5 - cal.CalibData[i], data.GetValue(0, i, 0, 0, i, 0).Re, 9);
                 }
             }
         }

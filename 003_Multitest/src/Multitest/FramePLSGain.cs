@@ -80,6 +80,11 @@ namespace Multitest
             get { return bConnected; }
         }
 
+        public bool CalibrationOn
+        {
+            get { return checkBoxCalibration.IsOn; }
+        }
+
         public CPLSGainParam LocData
         {
             get
