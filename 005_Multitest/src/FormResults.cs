@@ -419,7 +419,8 @@ namespace Multitest
                     comboBoxX.Visible = false;
                     labelXText.Text = pCurrentData.NamesArg[0];
                     labelXText.Visible = true;
-                    // With one argument and no input-power parameter, the F and P groups show only
+                    // With one argument and no Ch parameter (GetVar(Ch) is null, as for every test
+                    // built on CBaseParam, whose slot 0 stays empty), the F and P groups show only
                     // when that parameter has a single value. The groups are stacked from nY and
                     // the panels below are moved to follow them.
                     if (pMainForm.GetTest(index).GetVar(VarParamID.Ch) == null)
@@ -484,7 +485,9 @@ namespace Multitest
                     comboArgs[i].Enabled = (comboArgs[i].Properties.Items.Count > 1);
                 }
                 {
-                    CVariableParam var = pMainForm.GetTest(index).GetVar(VarParamID.Ch);
+                    // A time parameter takes comboBoxP's place in curVarP: with several time points
+                    // comboBoxP is disabled, so each point reads its own time index (see nPm below).
+                    CVariableParam var = pMainForm.GetTest(index).GetVar(VarParamID.T);
                     if (var != null)
                     {
                         curVarP = var;
@@ -611,8 +614,10 @@ namespace Multitest
             for (int i = 0; i < 4; i++)
                 comboArgs[i].Enabled = !(pCurrentData.CurrentType() == (VarParamID)comboArgs[i].Tag);
 
-            if (curVarP.id == VarParamID.Ch)
-                comboArgs[3].Enabled = curVarP.N <= 1;
+            // Several time points also disable comboBoxP, so nP and the time index nPm follow k.
+            // A combo disabled above as the swept axis stays disabled.
+            if (curVarP.id == VarParamID.T)
+                comboArgs[3].Enabled &= curVarP.N <= 1;
 
             double lastPhase = 0.0;
             double att = 0.0;
@@ -626,11 +631,11 @@ namespace Multitest
             for (s = 0; s < pCurrentData.NamesMeasure.Length; s++)
             {
                 resultSeries[s].Points.Clear();
-                // Power and NF measures have a single unit, so they are left out unless that unit
-                // is the selected format.
+                // Power, NF and Comp measures have a single unit, so they are left out unless that
+                // unit is the selected format.
                 if ((pCurrentData.TypesMeasure[s] == "P") && (comboBoxFormat.Text != LocRM.GetString("unitDBM")))
                     continue;
-                if ((pCurrentData.TypesMeasure[s] == "NF") && (comboBoxFormat.Text != LocRM.GetString("unitDB")))
+                if ((pCurrentData.TypesMeasure[s] == "NF" || pCurrentData.TypesMeasure[s] == "Comp") && (comboBoxFormat.Text != LocRM.GetString("unitDB")))
                     continue;
                 resultSeries[s].LegendText = pCurrentData.NamesMeasure[s];
                 // The tag joins the argument name and the format. Only series with the same tag as
@@ -659,9 +664,9 @@ namespace Multitest
                     int nP = comboBoxP.Enabled ? comboBoxP.SelectedIndex : k;
                     int nPm = comboBoxP.Enabled ? 0 : k;
                     Complex ValueSP = pCurrentData.GetValue(s, nF, nPh, nAtt, nP, nPm);
-                    // Points with zero magnitude are skipped, so a series can have fewer points
-                    // than CurrentLength, and the point index no longer equals k.
-                    if (ValueSP.Abs != 0)
+                    // S points with zero magnitude are skipped, so such a series can have fewer
+                    // points than CurrentLength. A 0 of the other measures (dB, dBm) is a reading.
+                    if (ValueSP.Abs != 0 || pCurrentData.TypesMeasure[s] != "S")
                     {
                         Series ser = resultSeries[s];
 

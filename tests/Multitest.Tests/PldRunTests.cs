@@ -1,7 +1,10 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using CommonLib;
+using ComplexNumbers;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
@@ -32,6 +35,11 @@ namespace Multitest.Tests
         }
 
         static void Set(Control frame, string name, decimal value) => ((SpinEditDE)frame.Controls.Find(name, true)[0]).Value = value;
+
+        static double[] Readings(Series series) => series.Points.Cast<SeriesPoint>().Select(p => p.Values[0]).ToArray();
+
+        /// <summary>The live chart of the monitoring frame: series i holds sensor i's readings, one each 0.1 s.</summary>
+        static ChartControl Live(MainForm main) => Ui.All(main.GetTest(0).GetFrame()).OfType<ChartControl>().First();
 
         /// <summary>
         /// Generator 1 at 1000 MHz / -5 dBm, sensor 1 (and 2) at 1000 MHz averaging 16; a full run that the
@@ -81,7 +89,10 @@ namespace Multitest.Tests
                 CTestData data = main.GetTest(0).GetTestData();
                 Assert.Equal("PLS20 200001", data.NamesMeasure[0]);
                 Assert.True(data.CurrentLength >= 10);
-                Assert.InRange(data.GetValue(0, 0, 0, 0, 0, 0).Re, -6, -4);
+                double[] stored = Enumerable.Range(0, data.CurrentLength).Select(k => data.GetValue(0, 0, 0, 0, 0, k).Re).ToArray();
+                Assert.Equal(Readings(Live(main).Series[0]).Take(stored.Length), stored);
+                Assert.All(stored, v => Assert.InRange(v, -6, -4));
+                Assert.True(stored.Distinct().Count() > 1);
                 main.Close();
             });
         }
@@ -95,6 +106,7 @@ namespace Multitest.Tests
             {
                 string list = null, format = null;
                 int live = 0, memory = 0, annotations = 0;
+                double[][] shown = null;
                 MainForm main = Run(true, f =>
                 {
                     var accordion = Ui.All(f).OfType<AccordionControl>().First();
@@ -102,6 +114,7 @@ namespace Multitest.Tests
                     format = Ui.All(f).OfType<Label>().First(l => l.Name == "labelFormatText").Text;
                     ChartControl chart = Ui.All(f).OfType<ChartControl>().First();
                     live = chart.Series.Cast<Series>().Count(s => s.Visible && s.Points.Count > 0);
+                    shown = chart.Series.Cast<Series>().Take(2).Select(Readings).ToArray();
                     ((CheckEdit)Ui.All(f).First(c => c.Name == "checkBoxMrk")).Checked = true;
                     annotations = chart.AnnotationRepository.Count;
                     Ui.On<TraceSelector>(t => { Ui.All(t).OfType<ListBox>().First().SelectedIndex = 1; t.DialogResult = DialogResult.OK; });
@@ -122,6 +135,12 @@ namespace Multitest.Tests
                 Assert.Equal(2, live);
                 Assert.True(annotations > 0);
                 Assert.Equal(saved.CurrentLength, memory);
+                // each time point shows the reading its sensor gave at that time, not the first one repeated
+                for (int s = 0; s < 2; s++)
+                {
+                    Assert.Equal(Readings(Live(main).Series[s]).Take(saved.CurrentLength), shown[s]);
+                    Assert.True(shown[s].Distinct().Count() > 1);
+                }
                 string[] csv = System.IO.File.ReadAllLines(System.IO.Path.Combine(dir, "r.csv"));
                 Assert.StartsWith("!" + saved.NamesMeasure[0], csv[0]);
                 Assert.Matches(@"^0,-?\d+(\.\d+)?$", csv[1]);
@@ -143,6 +162,58 @@ namespace Multitest.Tests
                 Assert.Equal(saved.GetValue(1, 3, 0, 0, 0, 0).Re, opened.GetValue(1, 3, 0, 0, 0, 0).Re, 2);
                 main.Close();
             });
+        }
+
+        [Fact]
+        public void AZeroTransferReadingIsPlottedAndAMarkerOnTheLastPointSurvivesAFormatSwitch()
+        {
+            string plugin = Path.Combine(Ui.Root, "work", "Plugins", "TestPLDGain.dll");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../009_TestPLDGainProperties/bin/Debug/net48/TestPLDGain.dll"), plugin);
+            try
+            {
+                Ui.Run(() =>
+                {
+                    MainForm main = Ui.Start();
+                    ITestInterface gain = Enumerable.Range(0, main.TestCount).Select(main.GetTest).First(t => t.GetName() == "PLDGain");
+                    string profile = Path.Combine(Ui.Root, "gain.mpr");
+                    File.WriteAllText(profile, "<Tests><MainSettings/><Profile><PLDGain><CTestParameters><PLG><modeFP>1</modeFP><freqStart>100</freqStart>"
+                        + "<pwrStart>-5</pwrStart><pwrStop>5</pwrStop><LastUsedAddress>USB0::0x0001::0x0040::100001::INSTR</LastUsedAddress></PLG><PLS><LastUsedAddress>"
+                        + "USB0::0x0001::0x0042::200001::INSTR</LastUsedAddress></PLS></CTestParameters></PLDGain></Profile></Tests>");
+                    Assert.True(main.OpenProfile(profile));
+                    bool proc = true, pause = false;
+                    Assert.Equal("", gain.RunTest(0, 0, 0, 0, ref proc, false, ref pause));
+                    // a power sweep -5..5 dBm at 100 MHz; the meter read exactly the generator's 0 dBm (point 5 of 11)
+                    gain.GetTestData().SetValue((Complex)0.0, 0, 5, 0, 0, 5, 0);
+                    string[] dbm = null;
+                    string marker = null;
+                    double[] db = null, power = null;
+                    Ui.On<FormResults>(f =>
+                    {
+                        ChartControl chart = Ui.All(f).OfType<ChartControl>().First();
+                        var format = (ComboBoxEdit)Ui.All(f).First(c => c.Name == "comboBoxFormat");
+                        ((CheckEdit)Ui.All(f).First(c => c.Name == "checkBoxMrk")).Checked = true;
+                        ((SpinEdit)Ui.All(f).First(c => c.Name == "udMrkStim")).Value = 5;
+                        format.SelectedIndex = 1;
+                        power = Readings(chart.Series[1]);
+                        dbm = chart.Series.Cast<Series>().Where(s => s.Visible).Select(s => s.LegendText).ToArray();
+                        marker = ((TextAnnotation)chart.AnnotationRepository[0]).Text;
+                        format.SelectedIndex = 0;
+                        db = Readings(chart.Series[0]);
+                        f.Close();
+                    });
+                    Ui.Item(main, "Результаты").PerformClick();
+                    Assert.Equal(new[] { gain.GetTestData().NamesMeasure[1] + " [дБм]" }, dbm);
+                    Assert.StartsWith(" X: 5\n", marker);
+                    Assert.InRange(power[10] - power[0], 9.5, 10.5);
+                    Assert.Equal(11, db.Length);
+                    Assert.Equal(0, db[5]);
+                    main.Close();
+                });
+            }
+            finally
+            {
+                File.Delete(plugin);
+            }
         }
 }
 }

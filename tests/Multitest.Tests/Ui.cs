@@ -10,8 +10,8 @@ using Microsoft.Win32;
 namespace Multitest.Tests
 {
     /// <summary>
-    /// Runs Multitest's forms on an STA thread in a private working folder (its Plugins/ holds only
-    /// TestPLDMonitoring.dll) with a private %APPDATA%, and answers the dialogs the program opens.
+    /// Runs Multitest's forms on an STA thread in a private working folder (its Plugins/ holds
+    /// TestPLDMonitoring.dll; one test adds TestPLDGain.dll) with a private %APPDATA%, and answers the dialogs the program opens.
     /// The registry values the program writes are put back when the tests end.
     /// </summary>
     static class Ui

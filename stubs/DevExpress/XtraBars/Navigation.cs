@@ -160,6 +160,8 @@ namespace DevExpress.XtraBars.Navigation
         }
 
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); Invalidate(); }
+        // Pages added while the designer suspends layout are laid out when the pane is first shown.
+        protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); }
         public void BeginInit() { }
         public void EndInit() { }
     }
