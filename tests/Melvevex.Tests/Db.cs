@@ -62,9 +62,9 @@ namespace Melvevex.Tests
         }
 
         /// <summary>A department (class when classId is "0"), online and in the queue order when it is a room.</summary>
-        public void Room(string id, string name, string classId, int priority, int flag = 0, string region = "A", int maxnum = 5)
+        public void Room(string id, string name, string classId, int priority, int flag = 0, string region = "A")
         {
-            new BLL.DepartmentsInfo(Conn).Add(new DepartmentsInfo { DepartmentsID = id, Name = name, ClassID = classId, Maxnum = maxnum, Flag = flag, CheckTime = 5,
+            new BLL.DepartmentsInfo(Conn).Add(new DepartmentsInfo { DepartmentsID = id, Name = name, ClassID = classId, Maxnum = 5, Flag = flag, CheckTime = 5,
                 Floor = 1, Vip = 0, Region = region, RoomNumber = id, Priority = priority, Remark = "", IPAdress = "", AppMAC = "", AppIP = "", CallIP = "" });
             if (classId == "0") return;
             new BLL.LoginInfo(Conn).Add(new LoginInfo { DepartmentsID = id, Enable = true });
