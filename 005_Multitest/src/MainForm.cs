@@ -393,10 +393,10 @@ namespace Multitest
 		// отображение кратковременных информационных сообщений
 		public void ShowNotify(string text, int timeLength, Image image) 
 		{
-			// Calls that come from the worker thread are marshalled to the UI thread with
-			// BeginInvoke. UI-thread callers touch pFormProcess directly.
+			// Calls that come from the worker thread are marshalled to the UI thread with the
+			// main window's BeginInvoke. UI-thread callers touch pFormProcess directly.
 			if (Thread.CurrentThread == pRunThread)
-				pFormProcess.BeginInvoke(pFormProcess.ActivateDelegate, text, timeLength, image);
+				BeginInvoke(pFormProcess.ActivateDelegate, text, timeLength, image);
 			else
 				pFormProcess.Activate(text, timeLength, image);
 		}
@@ -404,7 +404,7 @@ namespace Multitest
 		public void ShowProgress(string text, double dProcess, Image image) 
 		{
 			if (Thread.CurrentThread == pRunThread) 
-				pFormProcess.BeginInvoke(pFormProcess.ShowProgressDelegate, text, dProcess, image);
+				BeginInvoke(pFormProcess.ShowProgressDelegate, text, dProcess, image);
 			else
 				pFormProcess.ShowProgress(text, dProcess, image);
 		}

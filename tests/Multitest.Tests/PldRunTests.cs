@@ -164,8 +164,11 @@ namespace Multitest.Tests
             });
         }
 
-        [Fact]
-        public void AZeroTransferReadingIsPlottedAndAMarkerOnTheLastPointSurvivesAFormatSwitch()
+        /// <summary>
+        /// Multitest with TestPLDGain.dll in its Plugins folder, the gain tab connected through a profile to the
+        /// simulated generator (with the PLG settings given) and power meter; body gets the main window and the gain test.
+        /// </summary>
+        static void WithGain(string plg, Action<MainForm, ITestInterface> body)
         {
             string plugin = Path.Combine(Ui.Root, "work", "Plugins", "TestPLDGain.dll");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../009_TestPLDGainProperties/bin/Debug/net48/TestPLDGain.dll"), plugin);
@@ -176,37 +179,11 @@ namespace Multitest.Tests
                     MainForm main = Ui.Start();
                     ITestInterface gain = Enumerable.Range(0, main.TestCount).Select(main.GetTest).First(t => t.GetName() == "PLDGain");
                     string profile = Path.Combine(Ui.Root, "gain.mpr");
-                    File.WriteAllText(profile, "<Tests><MainSettings/><Profile><PLDGain><CTestParameters><PLG><modeFP>1</modeFP><freqStart>100</freqStart>"
-                        + "<pwrStart>-5</pwrStart><pwrStop>5</pwrStop><LastUsedAddress>USB0::0x0001::0x0040::100001::INSTR</LastUsedAddress></PLG><PLS><LastUsedAddress>"
+                    File.WriteAllText(profile, "<Tests><MainSettings/><Profile><PLDGain><CTestParameters><PLG>" + plg
+                        + "<LastUsedAddress>USB0::0x0001::0x0040::100001::INSTR</LastUsedAddress></PLG><PLS><LastUsedAddress>"
                         + "USB0::0x0001::0x0042::200001::INSTR</LastUsedAddress></PLS></CTestParameters></PLDGain></Profile></Tests>");
                     Assert.True(main.OpenProfile(profile));
-                    bool proc = true, pause = false;
-                    Assert.Equal("", gain.RunTest(0, 0, 0, 0, ref proc, false, ref pause));
-                    // a power sweep -5..5 dBm at 100 MHz; the meter read exactly the generator's 0 dBm (point 5 of 11)
-                    gain.GetTestData().SetValue((Complex)0.0, 0, 5, 0, 0, 5, 0);
-                    string[] dbm = null;
-                    string marker = null;
-                    double[] db = null, power = null;
-                    Ui.On<FormResults>(f =>
-                    {
-                        ChartControl chart = Ui.All(f).OfType<ChartControl>().First();
-                        var format = (ComboBoxEdit)Ui.All(f).First(c => c.Name == "comboBoxFormat");
-                        ((CheckEdit)Ui.All(f).First(c => c.Name == "checkBoxMrk")).Checked = true;
-                        ((SpinEdit)Ui.All(f).First(c => c.Name == "udMrkStim")).Value = 5;
-                        format.SelectedIndex = 1;
-                        power = Readings(chart.Series[1]);
-                        dbm = chart.Series.Cast<Series>().Where(s => s.Visible).Select(s => s.LegendText).ToArray();
-                        marker = ((TextAnnotation)chart.AnnotationRepository[0]).Text;
-                        format.SelectedIndex = 0;
-                        db = Readings(chart.Series[0]);
-                        f.Close();
-                    });
-                    Ui.Item(main, "Результаты").PerformClick();
-                    Assert.Equal(new[] { gain.GetTestData().NamesMeasure[1] + " [дБм]" }, dbm);
-                    Assert.StartsWith(" X: 5\n", marker);
-                    Assert.InRange(power[10] - power[0], 9.5, 10.5);
-                    Assert.Equal(11, db.Length);
-                    Assert.Equal(0, db[5]);
+                    body(main, gain);
                     main.Close();
                 });
             }
@@ -214,6 +191,59 @@ namespace Multitest.Tests
             {
                 File.Delete(plugin);
             }
+        }
+
+        [Fact]
+        public void AZeroTransferReadingIsPlottedAndAMarkerOnTheLastPointSurvivesAFormatSwitch()
+        {
+            WithGain("<modeFP>1</modeFP><freqStart>100</freqStart><pwrStart>-5</pwrStart><pwrStop>5</pwrStop>", (main, gain) =>
+            {
+                bool proc = true, pause = false;
+                Assert.Equal("", gain.RunTest(0, 0, 0, 0, ref proc, false, ref pause));
+                // a power sweep -5..5 dBm at 100 MHz; the meter read exactly the generator's 0 dBm (point 5 of 11)
+                gain.GetTestData().SetValue((Complex)0.0, 0, 5, 0, 0, 5, 0);
+                string[] dbm = null;
+                string marker = null;
+                double[] db = null, power = null;
+                Ui.On<FormResults>(f =>
+                {
+                    ChartControl chart = Ui.All(f).OfType<ChartControl>().First();
+                    var format = (ComboBoxEdit)Ui.All(f).First(c => c.Name == "comboBoxFormat");
+                    ((CheckEdit)Ui.All(f).First(c => c.Name == "checkBoxMrk")).Checked = true;
+                    ((SpinEdit)Ui.All(f).First(c => c.Name == "udMrkStim")).Value = 5;
+                    format.SelectedIndex = 1;
+                    power = Readings(chart.Series[1]);
+                    dbm = chart.Series.Cast<Series>().Where(s => s.Visible).Select(s => s.LegendText).ToArray();
+                    marker = ((TextAnnotation)chart.AnnotationRepository[0]).Text;
+                    format.SelectedIndex = 0;
+                    db = Readings(chart.Series[0]);
+                    f.Close();
+                });
+                Ui.Item(main, "Результаты").PerformClick();
+                Assert.Equal(new[] { gain.GetTestData().NamesMeasure[1] + " [дБм]" }, dbm);
+                Assert.StartsWith(" X: 5\n", marker);
+                Assert.InRange(power[10] - power[0], 9.5, 10.5);
+                Assert.Equal(11, db.Length);
+                Assert.Equal(0, db[5]);
+            });
+        }
+
+        [Fact]
+        public void AGainRunOfTheMainWindowWithTheCalibrationSwitchOnAndNoCalibrationShowsTheNoticeAndItsResults()
+        {
+            WithGain("<freqStart>1000</freqStart><freqStop>2000</freqStop><pwrStart>-5</pwrStart>", (main, gain) =>
+            {
+                Ui.All(gain.GetFrame()).OfType<FramePLSGain>().First().checkBoxCalibration.IsOn = true;
+                bool notice = false, results = false;
+                Ui.On(f => f is FormProcess && Ui.All(f).OfType<Label>().Any(l => l.Text == "Калибровка не выполнена."), f => notice = true);
+                Ui.On<FormResults>(f => { results = true; f.Close(); });
+                Ui.Item(main, "Запуск").PerformClick();
+                Assert.True(notice);
+                Assert.True(results);
+                Assert.Equal("Измерения завершены", Ui.Status(main));
+                Assert.Equal(11, gain.GetTestData().xs[0].Length);
+                Assert.True(main.Visible);
+            });
         }
 }
 }
