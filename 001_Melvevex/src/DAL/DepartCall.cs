@@ -42,7 +42,7 @@ namespace Melvevex.DAL
 					new SqlParameter("@CallID", SqlDbType.Int,4)			};
 			parameters[0].Value = CallID;
 
-			return ExecuteNoQuerySql(strSql.ToString(),parameters);
+			return Convert.ToInt32(SqlHelper.ExecuteScalar(SqlHelper.yfConString, CommandType.Text, strSql.ToString(), parameters)) > 0;
 		}
 
 
