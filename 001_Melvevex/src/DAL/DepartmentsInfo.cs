@@ -312,7 +312,7 @@ namespace Melvevex.DAL
 		public List<Melvevex.Model.DepartmentsInfo> GetListwr(string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(SQL_SELECT_STR);
+            strSql.Append("select DepartmentsInfo.[ID],DepartmentsInfo.[Name],DepartmentsInfo.[DepartmentsID],DepartmentsInfo.[Maxnum],DepartmentsInfo.[ClassID],DepartmentsInfo.[Flag],DepartmentsInfo.[CheckTime],DepartmentsInfo.[Floor],DepartmentsInfo.[Vip],DepartmentsInfo.[Region],DepartmentsInfo.[RoomNumber],DepartmentsInfo.Priority,DepartmentsInfo.Remarks,DepartmentsInfo.IPAdress,DepartmentsInfo.ItemGroupID,DepartmentsInfo.AppMAC,DepartmentsInfo.AppIP,DepartmentsInfo.CallIP from [DepartmentsInfo]");
             strSql.Append(" inner join LoginInfo on LoginInfo.DepartmentsID=DepartmentsInfo.DepartmentsID");
             if (strWhere.Trim() != "")
             {
@@ -332,7 +332,7 @@ namespace Melvevex.DAL
 			{
 				strSql.Append(" top "+Top.ToString());
 			}
-			strSql.Append(" [ID],[Name],[DepartmentsID],[Maxnum],[ClassID],[Flag],[CheckTime],[Floor],[Vip],[Region],[RoomNumber],Priority,Remarks,IPAdress ");
+			strSql.Append(" [ID],[Name],[DepartmentsID],[Maxnum],[ClassID],[Flag],[CheckTime],[Floor],[Vip],[Region],[RoomNumber],Priority,Remarks,IPAdress,ItemGroupID ,AppMAC,AppIP,CallIP ");
 			strSql.Append(" FROM [DepartmentsInfo] ");
 			if(strWhere.Trim()!="")
 			{
@@ -360,13 +360,15 @@ namespace Melvevex.DAL
                 {
                     r = SqlHelper.ExecuteReader(SqlHelper.yfConString, CommandType.Text, sqlstring, sp);
                 }
-                while (r.Read())
+                using (r)
                 {
-                    string  departmentsid = r["DepartmentsID"].ToString();
-                    string classid = r["ClassID"].ToString();
-                    ls.Add(SetValue(int.Parse(r["ID"].ToString()), r["Name"].ToString(), departmentsid, classid, int.Parse(r["Maxnum"].ToString()), int.Parse(r["Flag"].ToString()), int.Parse(r["CheckTime"].ToString()), int.Parse(r["Floor"].ToString()), int.Parse(r["Vip"].ToString()), r["Region"].ToString(), r["RoomNumber"].ToString(), int.Parse(r["Priority"].ToString()), r["Remarks"].ToString(), r["IPAdress"].ToString(), r["ItemGroupID"].ToString(), r["AppMAC"].ToString(), r["AppIP"].ToString(), r["CallIP"].ToString()));
+                    while (r.Read())
+                    {
+                        string  departmentsid = r["DepartmentsID"].ToString();
+                        string classid = r["ClassID"].ToString();
+                        ls.Add(SetValue(int.Parse(r["ID"].ToString()), r["Name"].ToString(), departmentsid, classid, int.Parse(r["Maxnum"].ToString()), int.Parse(r["Flag"].ToString()), int.Parse(r["CheckTime"].ToString()), int.Parse(r["Floor"].ToString()), int.Parse(r["Vip"].ToString()), r["Region"].ToString(), r["RoomNumber"].ToString(), int.Parse(r["Priority"].ToString()), r["Remarks"].ToString(), r["IPAdress"].ToString(), r["ItemGroupID"].ToString(), r["AppMAC"].ToString(), r["AppIP"].ToString(), r["CallIP"].ToString()));
+                    }
                 }
-                r.Close();
                 return ls;
             }
             catch (Exception ex)
@@ -422,7 +424,7 @@ namespace Melvevex.DAL
                 sb.Append(pname + ",");
             }
 
-            string sqlwhere = @" select top 1 DepartmentsInfo.*,COUNT(UserDepartmentNote.DepartmentID) as num from DepartmentsInfo  left join UserDepartmentNote on UserDepartmentNote.DepartmentID=DepartmentsInfo.DepartmentsID where DepartmentsID in ("+sb.ToString().TrimEnd(',')+") and   DATEDIFF(day,UserDepartmentNote.DateDay,getdate())=0  group by DepartmentsInfo.DepartmentsID,UserDepartmentNote.DepartmentID , DepartmentsInfo.Name,DepartmentsInfo.ID,DepartmentsInfo.Flag,DepartmentsInfo.CheckTime, DepartmentsInfo.ClassID,DepartmentsInfo.Floor,DepartmentsInfo.Vip, DepartmentsInfo.Region,DepartmentsInfo.RoomNumber,DepartmentsInfo.Priority, DepartmentsInfo.Remarks,DepartmentsInfo.Maxnum,DepartmentsInfo.IPAdress,DepartmentsInfo.DepPIC,DepartmentsInfo.DepInfo order by num";
+            string sqlwhere = @" select top 1 DepartmentsInfo.*,COUNT(UserDepartmentNote.DepartmentID) as num from DepartmentsInfo  left join UserDepartmentNote on UserDepartmentNote.DepartmentID=DepartmentsInfo.DepartmentsID and   DATEDIFF(day,UserDepartmentNote.DateDay,getdate())=0 where DepartmentsID in ("+sb.ToString().TrimEnd(',')+")  group by DepartmentsInfo.DepartmentsID,UserDepartmentNote.DepartmentID , DepartmentsInfo.Name,DepartmentsInfo.ID,DepartmentsInfo.Flag,DepartmentsInfo.CheckTime, DepartmentsInfo.ClassID,DepartmentsInfo.Floor,DepartmentsInfo.Vip, DepartmentsInfo.Region,DepartmentsInfo.RoomNumber,DepartmentsInfo.Priority, DepartmentsInfo.Remarks,DepartmentsInfo.Maxnum,DepartmentsInfo.IPAdress,DepartmentsInfo.DepPIC,DepartmentsInfo.DepInfo,DepartmentsInfo.ItemGroupID,DepartmentsInfo.AppMAC,DepartmentsInfo.AppIP,DepartmentsInfo.CallIP order by num";
             ls1 = ExecuteQuery(sqlwhere, parameters.Count > 0 ? parameters.ToArray() : null);
             return ls1;
         }
