@@ -71,14 +71,14 @@ namespace Melvevex.DAL
             strSql.Append("update LoginInfo set ");
             strSql.Append("[Enable]=@Enable");
             strSql.Append(",[UpdateTime]=@UpdateTime");
-            strSql.Append(" where 1=1");
+            strSql.Append(" where 1=0");
             List<SqlParameter> parameters = new List<SqlParameter>();
             parameters.Add(new SqlParameter("@Enable", enable));
             parameters.Add(new SqlParameter("@UpdateTime", DateTime.Now));
             int index = 0;
             foreach (string dt in updatelist)
             {
-                strSql.Append(" and DepartmentsID=@DepartmentsID" + index);
+                strSql.Append(" or DepartmentsID=@DepartmentsID" + index);
                 parameters.Add(new SqlParameter("@DepartmentsID" + index, (object)dt ?? DBNull.Value));
                 index++;
             }
@@ -225,7 +225,7 @@ namespace Melvevex.DAL
             {
                 strSql.Append(" top " + Top.ToString());
             }
-            strSql.Append(" [ID],[DepartmentsID],[Enable] ");
+            strSql.Append(" [ID],[DepartmentsID],[Enable],[UpdateTime] ");
             strSql.Append(" FROM LoginInfo ");
             if (strWhere.Trim() != "")
             {
