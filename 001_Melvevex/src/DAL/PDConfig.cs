@@ -30,7 +30,7 @@ namespace Melvevex.DAL
             SqlParameter[] parameters = {
 					new SqlParameter("@ConfKey", SqlDbType.VarChar,50)			};
             parameters[0].Value = ConfKey;
-            return ExecuteNoQuerySql(strSql.ToString(), parameters);
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(SqlHelper.yfConString, CommandType.Text, strSql.ToString(), parameters)) > 0;
         }
 
 
