@@ -260,7 +260,7 @@ namespace Melvevex.DAL
         private Melvevex.Model.TeamList SetValue(int id, String check, String departmertsID, String userid, string remark)
         {
             Melvevex.Model.TeamList model = new Melvevex.Model.TeamList();
-            if (check.Equals("0"))
+            if (check.Equals("0") || check.Equals("False", StringComparison.OrdinalIgnoreCase))
             {
                 model.Check = false;
             }
