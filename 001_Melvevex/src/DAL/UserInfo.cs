@@ -54,7 +54,7 @@ namespace Melvevex.DAL
             parameters[7].Value = model.NeedDepart;
             parameters[8].Value = model.Vip;
             parameters[9].Value = model.TeamOrder;
-            parameters[10].Value = model.Picture;
+            parameters[10].Value = (object)model.Picture ?? DBNull.Value;
             if (model.needDepart2 == null)
             {
                 parameters[11].Value = "";
@@ -122,7 +122,7 @@ namespace Melvevex.DAL
             parameters[7].Value = model.NeedDepart;
             parameters[8].Value = model.Vip;
             parameters[9].Value = model.TeamOrder;
-            parameters[10].Value = model.Picture;
+            parameters[10].Value = (object)model.Picture ?? DBNull.Value;
             parameters[11].Value = model.UserID;
 
             parameters[13].Value = model.ItemSuitIDName;
