@@ -19,8 +19,9 @@ namespace Melvevex.DAL
         public Dictionary<string, List<VMessage>> GetDataList(DateTime time)
         {
             Dictionary<string, List<VMessage>> dic = new Dictionary<string, List<VMessage>>();
-            StringBuilder sb = new StringBuilder(SQL_SELECT_STR);
+            StringBuilder sb = new StringBuilder("SELECT [DepartName],[DepartmentsID],[Enable],[UserName],[UserID],[tjCode] FROM [VMessage]");
             sb.Append(" where [Time] between @begtime and @endtime and [Check]=0");
+            sb.Append(" order by Enable desc,TeamTime");
             SqlParameter[] sp = new SqlParameter[]{
                 new SqlParameter("@begtime",time.ToShortDateString()+" 00:00:00"),
                 new SqlParameter("@endtime",time.ToShortDateString()+" 23:59:59")
@@ -97,18 +98,20 @@ namespace Melvevex.DAL
             try
             {
                 List<VMessage> vm = new List<VMessage>();
-                SqlDataReader dr = Maticsoft.DBUtility.SqlHelper.ExecuteReader(Maticsoft.DBUtility.SqlHelper.yfConString, CommandType.Text, sqlstring, sp);
-                while (dr.Read())
+                using (SqlDataReader dr = Maticsoft.DBUtility.SqlHelper.ExecuteReader(Maticsoft.DBUtility.SqlHelper.yfConString, CommandType.Text, sqlstring, sp))
                 {
-                    vm.Add(SetValue(dr["DepartmentsID"].ToString(),
-                        Convert.ToBoolean(dr["Enable"]),
-                        dr["DepartName"].ToString(),
-                        dr["UserName"].ToString(),
-                        dr["Userid"].ToString(),
-                        dr["tjCode"].ToString())
-                        );
+                    while (dr.Read())
+                    {
+                        vm.Add(SetValue(dr["DepartmentsID"].ToString(),
+                            Convert.ToBoolean(dr["Enable"]),
+                            dr["DepartName"].ToString(),
+                            dr["UserName"].ToString(),
+                            dr["Userid"].ToString(),
+                            dr["tjCode"].ToString())
+                            );
+                    }
+                    dr.Close();
                 }
-                dr.Close();
                 return vm;
             }
             catch (Exception ex)
