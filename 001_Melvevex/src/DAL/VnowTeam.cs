@@ -115,7 +115,7 @@ namespace Melvevex.DAL
             SqlParameter[] sp = new SqlParameter[]{
                 new SqlParameter("@DepartmentsID",departid),
                 new SqlParameter("@begtime",time.ToShortDateString()+" 00:00:00"),
-                new SqlParameter("@endtime",time.ToShortDateString() + " 11:59:00")
+                new SqlParameter("@endtime",time.ToShortDateString() + " 23:59:00")
             };
             return ExecuteQuery(sb.ToString(), sp);
         }
@@ -213,10 +213,11 @@ namespace Melvevex.DAL
         #endregion
         private List<Model.VnowTeam> ExecuteQuery(string sqlstring, SqlParameter[] sp)
         {
+            SqlDataReader dr = null;
             try
             {
                 List<Model.VnowTeam> vteam = new List<Model.VnowTeam>();
-                SqlDataReader dr = Maticsoft.DBUtility.SqlHelper.ExecuteReader(Maticsoft.DBUtility.SqlHelper.yfConString, CommandType.Text, sqlstring, sp);
+                dr = Maticsoft.DBUtility.SqlHelper.ExecuteReader(Maticsoft.DBUtility.SqlHelper.yfConString, CommandType.Text, sqlstring, sp);
                 while (dr.Read())
                 {
                     string dj = "";
@@ -255,15 +256,20 @@ namespace Melvevex.DAL
             {
                 ErrorMessage = ex.Message;
                 return new List<Model.VnowTeam>();
+            }
+            finally
+            {
+                if (dr != null) dr.Close();
             }
         }
 
         private List<Model.VnowTeam> ExecuteQueryNow(string sqlstring, SqlParameter[] sp)
         {
+            SqlDataReader dr = null;
             try
             {
                 List<Model.VnowTeam> vteam = new List<Model.VnowTeam>();
-                SqlDataReader dr = Maticsoft.DBUtility.SqlHelper.ExecuteReader(Maticsoft.DBUtility.SqlHelper.yfConString, CommandType.Text, sqlstring, sp);
+                dr = Maticsoft.DBUtility.SqlHelper.ExecuteReader(Maticsoft.DBUtility.SqlHelper.yfConString, CommandType.Text, sqlstring, sp);
                 while (dr.Read())
                 {
                     string dj = "";
@@ -302,6 +308,10 @@ namespace Melvevex.DAL
             {
                 ErrorMessage = ex.Message;
                 return new List<Model.VnowTeam>();
+            }
+            finally
+            {
+                if (dr != null) dr.Close();
             }
         }
 
