@@ -84,7 +84,7 @@ namespace Ixnefen
             if (IniHelper.IniReadvalue("TJDataBase", "DataType").Trim().ToUpper() == "ODBC")
             {
 
-                strsql = "ODBC;   Driver=Sybase   SQL   Anywhere   5.0;Uid=" + struser + ";Pwd=" + strpwd + ";Dsn=" + strdatabase;
+                strsql = "ODBC;   Driver=Sybase   SQL   Anywhere   5.0;Uid=" + sql.UserID + ";Pwd=" + sql.Password + ";Dsn=" + sql.InitialCatalog;
             }
             return strsql;
         }
