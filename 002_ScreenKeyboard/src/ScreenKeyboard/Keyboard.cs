@@ -239,10 +239,9 @@ namespace ScreenKeyboard
                 multiplyers.Add(multiplier);
 
                 // Only buttons added with non-empty text get a hotkey: their first character.
-                // Position i in hotKey matches button i only when every earlier button also has
-                // text.
-                if (text != null && text.Length != 0)
-                    hotKey.Add(text[0]);
+                // Other buttons hold a space, which no key maps to, so position i in hotKey
+                // matches button i.
+                hotKey.Add(text != null && text.Length != 0 ? text[0] : ' ');
             }
         }
 
@@ -269,9 +268,12 @@ namespace ScreenKeyboard
                     break;
             }
 
-            // Image buttons get no hotkey entry.
+            // Image buttons get a space in hotKey, which no key maps to.
             if (multiplyers.Count < 3)
+            {
                 multiplyers.Add(multiplier);
+                hotKey.Add(' ');
+            }
         }
 
         /// <summary>
