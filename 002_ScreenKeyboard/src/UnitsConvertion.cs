@@ -92,9 +92,9 @@ public static class UnitsConvertion
             case 'М': return Coefficient.M;
             case 'G': return Coefficient.G;
             case 'Г': {
-                    // A leading 'Г' gives G only when a second character follows and it is not
+                    // A leading 'Г' gives G unless a second character follows and it is
                     // 'ц'. This keeps "Гц" as the base unit.
-                    if (name.Length > 1 && name[1] != 'ц') //это не "Гц"
+                    if (name.Length == 1 || name[1] != 'ц') //это не "Гц"
                         return Coefficient.G;
                     return Coefficient.baseUnit;
                 }
