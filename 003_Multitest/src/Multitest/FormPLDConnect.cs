@@ -80,10 +80,12 @@ namespace Multitest
         private void UpdateDevicesList()
         {
             listViewDevices.Items.Clear();
-            if (devicesTable == null)
+            DataTable table = devicesTable;
+            if (table == null)
                 return;
             int index;
-            foreach (DataRow deviceRow in devicesTable.Rows)
+            lock (table)
+            foreach (DataRow deviceRow in table.Rows)
             {
                 // Subitem 1 is the serial and subitem 2 the address; other methods read these by
                 // index. The foreground colour is the busy flag that selection and double-click
@@ -106,12 +108,13 @@ namespace Multitest
             StringBuilder buffr = new StringBuilder(500);
             if (devicesTable != null)
                 devicesTable = null;
-            devicesTable = new DataTable("Instruments");
-            devicesTable.Columns.Add("Type", System.Type.GetType("System.String"));
-            devicesTable.Columns.Add("Serial", System.Type.GetType("System.String"));
-            devicesTable.Columns.Add("Address", System.Type.GetType("System.String"));
-            devicesTable.Columns.Add("Busy", System.Type.GetType("System.Boolean"));
-            devicesTable.PrimaryKey = new DataColumn[] { devicesTable.Columns["Address"] };
+            DataTable table = new DataTable("Instruments");
+            table.Columns.Add("Type", System.Type.GetType("System.String"));
+            table.Columns.Add("Serial", System.Type.GetType("System.String"));
+            table.Columns.Add("Address", System.Type.GetType("System.String"));
+            table.Columns.Add("Busy", System.Type.GetType("System.Boolean"));
+            table.PrimaryKey = new DataColumn[] { table.Columns["Address"] };
+            devicesTable = table;
 
             MiVisa.GetDefaultRM(out defaultRM);
             result = MiVisa.FindRsrc(defaultRM, sDeviceType, out session, out retCount, buffr);
@@ -120,7 +123,7 @@ namespace Multitest
             // attribute overwrites it.
             while (result == 0)
             {
-                DataRow row = devicesTable.NewRow();
+                DataRow row = table.NewRow();
                 row["Address"] = buffr.ToString();
                 row["Busy"] = ParentTest.GetDeviceBusyState(buffr.ToString());
 
@@ -131,7 +134,8 @@ namespace Multitest
                 MiVisa.GetAttribute(session, -1073806944, buffr);
                 row["Serial"] = buffr.ToString();
 
-                    devicesTable.Rows.Add(row);
+                lock (table)
+                    table.Rows.Add(row);
                 result = MiVisa.FindNext(session, buffr);
             }
             MiVisa.Close(defaultRM);
