@@ -445,6 +445,7 @@ namespace Multitest
 						return;
 					}
 				}
+				bInit = false;
 			}
 
 			if (!bConnection)
