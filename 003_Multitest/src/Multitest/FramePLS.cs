@@ -248,8 +248,8 @@ namespace Multitest
 
         /// <summary>
         /// Waits for any previous measuring thread to leave its running or waiting state before
-        /// starting a new one, so only one thread polls the session. Clearing bRun elsewhere is
-        /// what lets the old thread exit.
+        /// starting a new one, so only one thread polls the session. Clearing bRun before the wait
+        /// is what lets the old thread exit.
         /// </summary>
         public void RunTest()
         {
@@ -259,7 +259,7 @@ namespace Multitest
                 pThread = null;
                 return;
             }
-            bRun = true;
+            bRun = false;
 
             if (pThread != null)
             {
@@ -269,6 +269,7 @@ namespace Multitest
                     Thread.Sleep(10);
                 }
             }
+            bRun = true;
             pThread = null;        
             pThread = new Thread(Measuring);
             pThread.Start();
