@@ -62,7 +62,7 @@ namespace Statistis
             info.SKO = stat.n>1?Math.Sqrt(info.dispersion):double.NaN;//СКО
             info.sample_size = stat.n;//Объем выборки
             // TickCount is in milliseconds, so dividing by 1000 gives seconds.
-            info.interval = stat.n > 1 ? stat.interval/1000 : double.NaN;//Последний интервал
+            info.interval = stat.n > 1 ? stat.interval/1000.0 : double.NaN;//Последний интервал
             return info;//Возврат результата
         }
 
