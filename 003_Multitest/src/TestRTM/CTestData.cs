@@ -358,7 +358,7 @@ namespace TestRTM
 						for (int i3 = 0; (xs.Length >= 3 && i3 < xs[2].Length) || (xs.Length < 3 && i3 < 1); i3++)
 							for (int i2 = 0; (xs.Length >= 2 && i2 < xs[1].Length) || (xs.Length < 2 && i2 < 1); i2++)
 							{
-								var s = i4.ToString() + "' and @ind2='" + i3.ToString() + "' and @ind1='" + i2.ToString() + "']/Vector[@part='";
+								var s = i4.ToString() + "' and @ind2='" + i3.ToString() + "' and @ind1='" + i2.ToString() + "' and (@ind4='" + i5.ToString() + "' or not(@ind4))]/Vector[@part='";
 								var vn = dataNode.SelectSingleNode(s0 + s + "re']");
 								Complex[] v_re;
 								if (vn != null)
@@ -396,6 +396,8 @@ namespace TestRTM
 			wr.WriteAttributeString("ind3", n4.ToString());
 			wr.WriteAttributeString("ind2", n3.ToString());
 			wr.WriteAttributeString("ind1", n2.ToString());
+			if (td.xs.Length >= 5)
+				wr.WriteAttributeString("ind4", n5.ToString());
 
 			for (int k = 0; k < 2; k++)
 			{
