@@ -52,38 +52,36 @@ namespace TestRTM
                 return;
             }
             groupBox1.Text = ppData.sTitle;
-            if (radioButtonSweep.Checked)
+            spinEditStart.Unit = ppData.sDim;
+            spinEditStart.MinValue = (decimal)ppData.dMin;
+            spinEditStart.MaxValue = (decimal)ppData.dMax;
+            spinEditStart.DecimalPlaces = ppData.dAccuracy;
+            spinEditStart.Step = (decimal)ppData.dStep;
+            spinEditStart.Value = (decimal)ppData.Start;
+            //Регулируем приставки
+            spinEditStart.PowMiddle = spinEditStop.PowMiddle = 0;
+            // Only MHz gets prefixes from −3 to 3; other units keep just the middle prefix.
+            if (ppData.sDim.Equals(LocRM.GetString("unitMHZ")))
             {
-                spinEditStart.Unit = ppData.sDim;
-                spinEditStart.MinValue = (decimal)ppData.dMin;
-                spinEditStart.MaxValue = (decimal)ppData.dMax;
-                spinEditStart.DecimalPlaces = ppData.dAccuracy;
-                spinEditStart.Step = (decimal)ppData.dStep;
-                spinEditStart.Value = (decimal)ppData.Start;
-                //Регулируем приставки
-                spinEditStart.PowMiddle = spinEditStop.PowMiddle = 0;
-                // Only MHz gets prefixes from −3 to 3; other units keep just the middle prefix.
-                if (ppData.sDim.Equals(LocRM.GetString("unitMHZ")))
-                {
-                    spinEditStart.PowBottom = spinEditStop.PowBottom = -3;
-                    spinEditStart.PowTop = spinEditStop.PowTop = 3;
-                }
-
-                spinEditStop.Unit = ppData.sDim;
-                spinEditStop.MinValue = (decimal)ppData.dMin;
-                spinEditStop.MaxValue = (decimal)ppData.dMax;
-                spinEditStop.DecimalPlaces = ppData.dAccuracy;
-                spinEditStop.Step = (decimal)ppData.dStep;
-                spinEditStop.Value = (decimal)ppData.Stop;
-                spinEditNum.Value = (decimal)ppData.N;
-                updateInfoStep();
+                spinEditStart.PowBottom = spinEditStop.PowBottom = -3;
+                spinEditStart.PowTop = spinEditStop.PowTop = 3;
             }
+
+            spinEditStop.Unit = ppData.sDim;
+            spinEditStop.MinValue = (decimal)ppData.dMin;
+            spinEditStop.MaxValue = (decimal)ppData.dMax;
+            spinEditStop.DecimalPlaces = ppData.dAccuracy;
+            spinEditStop.Step = (decimal)ppData.dStep;
+            spinEditStop.Value = (decimal)ppData.Stop;
+            spinEditNum.Value = (decimal)ppData.N;
+            updateInfoStep();
 
             // Setting Checked from code does not raise Click, so the mode handler is called
             // directly.
             if (radioButtonTable.Checked != ppData.IsList)
             {
                 radioButtonTable.Checked = ppData.IsList;
+                radioButtonSweep.Checked = !ppData.IsList;
                 radioButton_stateChanged(null, new EventArgs());
             }
 
@@ -184,7 +182,7 @@ namespace TestRTM
                 }
             // This is the same step as in updateInfoStep. For example, start 0, stop 1 and 3
             // points give 0, 0.5 and 1.
-            double deltaStep = ((double)spinEditStop.Value - (double)spinEditStart.Value) / ((double)spinEditNum.Value - 1);
+            double deltaStep = spinEditNum.Value != 1 ? ((double)spinEditStop.Value - (double)spinEditStart.Value) / ((double)spinEditNum.Value - 1) : 0;
             for (int i = 0; i < (int)spinEditNum.Value; i++)
                 textBoxTable.Text += Math.Round((double)spinEditStart.Value + i * deltaStep, 3).ToString() + "\r\n";
         }
@@ -220,7 +218,7 @@ namespace TestRTM
                     {
                         StreamReader reader = new StreamReader(myStream, ascii);
                         string buffStr = reader.ReadToEnd();
-                        buffStr.Replace(' ', '\n').Replace(';', '\n');
+                        buffStr = buffStr.Replace(' ', '\n').Replace(';', '\n');
                         textBoxTable.Text = buffStr;
                         isDataFromFile = true;
                         textBoxTable_TextChanged(sender, e);
