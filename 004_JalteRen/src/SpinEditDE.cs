@@ -218,10 +218,10 @@ namespace JalteRen {
                 decimal standardInputValue = (decimal)Convert.ToDouble(keyboard.getValue());
                 // The keypad value is in the base unit, so it is clamped against the base limits
                 // before it is scaled to the shown prefix.
-                if (standardInputValue > baseMaxValue) {
+                if ((baseMinValue != 0 || baseMaxValue != 0) && standardInputValue > baseMaxValue) {
                     standardInputValue = baseMaxValue;
                 }
-                if (standardInputValue < baseMinValue) {
+                if ((baseMinValue != 0 || baseMaxValue != 0) && standardInputValue < baseMinValue) {
                     standardInputValue = baseMinValue;
                 }
                 Value = standardInputValue * (decimal)getMultplyer(true);
