@@ -108,15 +108,17 @@ public partial class FormSaveProfiles : XtraForm
 
   private void ButtonSave_Click(object sender, EventArgs e)
   {
-    // The typed name becomes the file name, so picking the localized "default" caption targets a
-    // file with that caption's name.
+    // The typed name becomes the file name; the localized "default" caption maps back to the
+    // default profile file.
     sProfileName = this.comboBoxName.Text;
+    if (sProfileName == RM.GetString("strProfileDefault")) sProfileName = "default";
     // An existing file is overwritten only after the user answers Yes; No keeps the dialog open.
     if (File.Exists(GetProfileFullFileName(sProfileName)) && XtraMessageBox.Show(
         this, string.Format(RM.GetString("strProfileAttention"), sProfileName), RM.GetString("strProfileSave"), 
         MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.No)
       return;
     sProfileName = this.comboBoxName.Text;
+    if (sProfileName == RM.GetString("strProfileDefault")) sProfileName = "default";
     this.DialogResult = DialogResult.OK;
   }
 
