@@ -394,7 +394,8 @@ namespace SqlBackupV2
             foreach (var item in selectedItems)
             {
                 // The same truncated MB amount that the dialogs added is subtracted here.
-                fileSize -= new FileInfo(item).Length / 1024 / 1024;
+                if (!item.Contains("*"))
+                    fileSize -= new FileInfo(item).Length / 1024 / 1024;
                 lstBackupFilesList.Items.Remove(item);
             }
             txtBackupFileSize.Text = fileSize.ToString();
@@ -614,7 +615,9 @@ namespace SqlBackupV2
                         step = "4";
                         // The delete URI is the configured location with the file name appended
                         // directly.
-                        FtpWebRequest requestDeleteFtp = (FtpWebRequest)WebRequest.Create(location + firstDirectory.FileName);
+                        if (firstDirectory == null)
+                            break;
+                        FtpWebRequest requestDeleteFtp = (FtpWebRequest)WebRequest.Create(location + "/" + firstDirectory.FileName);
                         requestDeleteFtp.Method = WebRequestMethods.Ftp.DeleteFile;
                         requestDeleteFtp.Credentials = credentials;
                         // The FtpWebRequest timeout is in milliseconds, so this is 60,000,000 ms,
@@ -697,65 +700,75 @@ namespace SqlBackupV2
             {
                 bwLicense.RunWorkerAsync();
             }
-            SqlConnection SqlUpdateCon = new SqlConnection(logFunctions.GetConnectionString());
-            SqlUpdateCon.Open();
-            SchedulerUpdate(SqlUpdateCon);
-            fillTaskGrid();
-            SqlCommand commandMailCheck = new SqlCommand("select taskRunDate from Tasks where taskLastRunDate is null", SqlUpdateCon);
-            SqlDataReader rdMailCheck = commandMailCheck.ExecuteReader();
-            int mailSendCount = 0;
-            while (rdMailCheck.Read())
+            try
             {
-                // This counts unrun tasks due before the start of tomorrow.
-                if(Convert.ToDateTime(rdMailCheck["taskRunDate"]) < Convert.ToDateTime(DateTime.Now.AddDays(1).ToString("yyyy-MM-dd")))
+                SqlConnection SqlUpdateCon = new SqlConnection(logFunctions.GetConnectionString());
+                SqlUpdateCon.Open();
+                SchedulerUpdate(SqlUpdateCon);
+                fillTaskGrid();
+                SqlCommand commandMailCheck = new SqlCommand("select taskRunDate from Tasks where taskLastRunDate is null", SqlUpdateCon);
+                SqlDataReader rdMailCheck = commandMailCheck.ExecuteReader();
+                int mailSendCount = 0;
+                while (rdMailCheck.Read())
                 {
-                    mailSendCount++;
-                }
-            }
-            // The daily report is mailed only when no unrun task is left for today, so it follows
-            // the last backup of the day.
-            if(mailSendCount == 0)
-            {
-                rdMailCheck.Close();
-                // Only logs written after midnight today are included.
-                SqlCommand commandLogMail = new SqlCommand("select logId,logDate,logName,logDescription from Logs where logDate>@logDate", SqlUpdateCon);
-                commandLogMail.Parameters.AddWithValue("@logDate", DateTime.Today);
-                SqlDataAdapter sqlLogMailAdd = new SqlDataAdapter(commandLogMail);
-                DataTable LogmailTable = new DataTable();
-                sqlLogMailAdd.Fill(LogmailTable);
-                string logsHTML =
-                    "<h3>SQLBackupV2 " + DateTime.Now.ToShortDateString() + 
-                    " Tarihli Yedekleme Raporu</h3>" + 
-                    "<p><strong>Firma Unvanı:</strong> " + EncryptDecrypt.Decrypt(setSettings.Default.LicenseUnvan) + 
-                    "</p>" + "<br>" + 
-                    "<strong>Rapor Tarihi:</strong> " + DateTime.Now.ToString() +
-                    "<p> </p>" + 
-                    "<table style='float: left;' border='1' cellspacing='0' cellpadding='5'>" + 
-                    "<tbody>" + 
-                    "<tr>" + 
-                    "<td><strong>ID</strong></td>" + 
-                    "<td><strong>TARİH</strong></td>" + 
-                    "<td><strong>İSİM</strong></td>" + 
-                    "<td><strong>AÇIKLAMA</strong></td>" + 
-                    "</tr>";
-                for (int i = 0; i < LogmailTable.Rows.Count; i++)
-                {
-                    logsHTML = logsHTML + "<tr>";
-                    for (int j = 0; j < LogmailTable.Columns.Count; j++)
+                    // This counts unrun tasks due before the start of tomorrow.
+                    if(Convert.ToDateTime(rdMailCheck["taskRunDate"]) < Convert.ToDateTime(DateTime.Now.AddDays(1).ToString("yyyy-MM-dd")))
                     {
-                        // The cells follow the selected column order: logId, logDate, logName,
-                        // logDescription. This matches the four header cells.
-                        logsHTML = logsHTML + "<td>" + LogmailTable.Rows[i][j].ToString() + "</td>";
+                        mailSendCount++;
                     }
-                    logsHTML = logsHTML + "</tr>";
                 }
-                logsHTML = logsHTML + "</tbody>";
-                logsHTML = logsHTML + "</table>";
-                sendMail.SendMail(EncryptDecrypt.Decrypt(setSettings.Default.LicenseUnvan) + " " + DateTime.Now.ToString(), logsHTML);
+                // The daily report is mailed only when no unrun task is left for today, so it follows
+                // the last backup of the day.
+                if(mailSendCount == 0)
+                {
+                    rdMailCheck.Close();
+                    // Only logs written after midnight today are included.
+                    SqlCommand commandLogMail = new SqlCommand("select logId,logDate,logName,logDescription from Logs where logDate>@logDate", SqlUpdateCon);
+                    commandLogMail.Parameters.AddWithValue("@logDate", DateTime.Today);
+                    SqlDataAdapter sqlLogMailAdd = new SqlDataAdapter(commandLogMail);
+                    DataTable LogmailTable = new DataTable();
+                    sqlLogMailAdd.Fill(LogmailTable);
+                    string logsHTML =
+                        "<h3>SQLBackupV2 " + DateTime.Now.ToShortDateString() + 
+                        " Tarihli Yedekleme Raporu</h3>" + 
+                        "<p><strong>Firma Unvanı:</strong> " + EncryptDecrypt.Decrypt(setSettings.Default.LicenseUnvan) + 
+                        "</p>" + "<br>" + 
+                        "<strong>Rapor Tarihi:</strong> " + DateTime.Now.ToString() +
+                        "<p> </p>" + 
+                        "<table style='float: left;' border='1' cellspacing='0' cellpadding='5'>" + 
+                        "<tbody>" + 
+                        "<tr>" + 
+                        "<td><strong>ID</strong></td>" + 
+                        "<td><strong>TARİH</strong></td>" + 
+                        "<td><strong>İSİM</strong></td>" + 
+                        "<td><strong>AÇIKLAMA</strong></td>" + 
+                        "</tr>";
+                    for (int i = 0; i < LogmailTable.Rows.Count; i++)
+                    {
+                        logsHTML = logsHTML + "<tr>";
+                        for (int j = 0; j < LogmailTable.Columns.Count; j++)
+                        {
+                            // The cells follow the selected column order: logId, logDate, logName,
+                            // logDescription. This matches the four header cells.
+                            logsHTML = logsHTML + "<td>" + LogmailTable.Rows[i][j].ToString() + "</td>";
+                        }
+                        logsHTML = logsHTML + "</tr>";
+                    }
+                    logsHTML = logsHTML + "</tbody>";
+                    logsHTML = logsHTML + "</table>";
+                    sendMail.SendMail(EncryptDecrypt.Decrypt(setSettings.Default.LicenseUnvan) + " " + DateTime.Now.ToString(), logsHTML);
+                }
+                SqlUpdateCon.Close();
             }
-            SqlUpdateCon.Close();
-            // This restarts the timer stopped at the beginning of the worker's run.
-            timerController.Start();
+            catch (Exception err)
+            {
+                logFunctions.WriteLogSql(DateTime.Now, "SQL İşleme Hatası 7", err.Message, err.ToString(), "", LogType.Hata);
+            }
+            finally
+            {
+                // This restarts the timer stopped at the beginning of the worker's run.
+                timerController.Start();
+            }
         }
         /// <summary>
         /// Açılışta FTP alan bilgisini alır
