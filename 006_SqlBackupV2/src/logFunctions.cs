@@ -38,7 +38,7 @@ namespace SqlBackupV2
         public static void createLogFile()
         {
 
-            File.Create(EncryptDecrypt.Decrypt(setSettings.Default.LogLocation) +"\\LogFile" + EncryptDecrypt.Decrypt(setSettings.Default.logFileNumber) + ".log");
+            File.Create(EncryptDecrypt.Decrypt(setSettings.Default.LogLocation) +"\\LogFile" + EncryptDecrypt.Decrypt(setSettings.Default.logFileNumber) + ".log").Close();
         }
         #endregion
         #region Log Txt Yaz
