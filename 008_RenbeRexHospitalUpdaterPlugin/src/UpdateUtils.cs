@@ -30,8 +30,8 @@ namespace RenbeRex.Hospital.Updater.Plugin
 
         static UpdateUtils()
         {
-            // A missing settings file throws here, so the first use of any UpdateUtils member
-            // fails with TypeInitializationException.
+            // A missing settings file leaves _settingsObj null, so the settings getters throw
+            // and the update check is skipped.
             if (_isHasSettingsFile)
             {
                 ExeConfigurationFileMap fileMap = new ExeConfigurationFileMap();
@@ -40,16 +40,16 @@ namespace RenbeRex.Hospital.Updater.Plugin
                 _settingsObj = config.AppSettings.Settings;
             }
             else
-                throw new Exception("未找到配置文件");
+                _settingsObj = null;
         }
 
         static bool _isHasSettingsFile
         {
             get
             {
-                // This is a relative name, so it resolves against the process's current directory,
-                // not the application base.
-                return File.Exists(_updaterSettingsFileName);
+                // The name is resolved against the application base, not the process's current
+                // directory.
+                return File.Exists(Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, _updaterSettingsFileName));
             }
         }
 
@@ -57,7 +57,7 @@ namespace RenbeRex.Hospital.Updater.Plugin
         {
             get
             {
-                return File.Exists(_updaterFileName);
+                return File.Exists(Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, _updaterFileName));
             }
         }
 
@@ -232,7 +232,7 @@ namespace RenbeRex.Hospital.Updater.Plugin
         {
              Process pro = new Process();
 
-            pro.StartInfo.FileName = _updaterFileName;
+            pro.StartInfo.FileName = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, _updaterFileName);
             pro.StartInfo.UseShellExecute = true;
 
             ArgsBuilder args = new ArgsBuilder();
