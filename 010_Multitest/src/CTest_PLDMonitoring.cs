@@ -362,7 +362,7 @@ namespace Multitest
             string str = node1.InnerXml;
             // Rewraps the node's inner XML in a CTestParameters root so XmlSerializer can read it
             // on its own.
-            var data = Encoding.Default.GetBytes("<" + "CTestParameters" + ">" + str + "</" + "CTestParameters" + ">");
+            var data = Encoding.UTF8.GetBytes("<" + "CTestParameters" + ">" + str + "</" + "CTestParameters" + ">");
             List<string> strMap = new List<string>();
             var dstream = new MemoryStream(data);
 
@@ -678,6 +678,10 @@ namespace Multitest
                     dataCount = cnt[i];
                 }
                 else pParams.MeasList.SetMeasurementActive(i, false);
+            }
+            for (int i = 0; i < chartControl1.Series.Count; i++)
+            {
+                if (cnt[i] != dataCount) pParams.MeasList.SetMeasurementActive(i, false);
             }
             if(dataCount > 0 && max > min)
             {
