@@ -8,7 +8,8 @@ namespace FrontEnd.Tests
 {
     /// <summary>
     /// UpdateUtils reads UpdaterSettings.config once, in its static constructor: each case lays the file down
-    /// beside the tests (the current directory is moved there too) and runs in a fresh AppDomain.
+    /// beside the tests (the current directory is moved there too, unless a case names another folder) and
+    /// runs in a fresh AppDomain.
     /// </summary>
     [Collection("server")]
     public class UpdaterTests
@@ -19,7 +20,7 @@ namespace FrontEnd.Tests
 
         public UpdaterTests(ServerFixture server) { _server = server; }
 
-        string Run(string version, string domain, CrossAppDomainDelegate job)
+        string Run(string version, string domain, CrossAppDomainDelegate job, string folder = null)
         {
             File.WriteAllText(Settings, "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings>"
                 + "<add key=\"HostUri\" value=\"" + _server.Url.ToString().TrimEnd('/') + "\" />"
@@ -29,7 +30,7 @@ namespace FrontEnd.Tests
             AppDomain domainOfCase = AppDomain.CreateDomain("updater", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
-                Directory.SetCurrentDirectory(Base);
+                Directory.SetCurrentDirectory(folder ?? Base);
                 domainOfCase.DoCallBack(job);
                 return (string)domainOfCase.GetData("result");
             }
@@ -52,6 +53,12 @@ namespace FrontEnd.Tests
             Assert.StartsWith("{\"HasNewVersion\":false,", Run("1.0.1", "RenbeRex.Hospital.Host", Check));
             Assert.Equal("{\"HasNewVersion\":false,\"Uri\":null,\"NewVersionNo\":null,\"Note\":null,\"IsAutoUpdate\":0,\"IsForceUpdate\":0}",
                 Run("1.0.0", "Unknown.Domain", Check));
+        }
+
+        [Fact]
+        public void CheckHostNewVersionFindsSettingsWhenStartedFromAnotherFolder()
+        {
+            Assert.StartsWith("{\"HasNewVersion\":true,", Run("1.0.0", "RenbeRex.Hospital.Host", Check, Path.GetTempPath()));
         }
 
         [Fact]
