@@ -86,6 +86,11 @@ namespace SqlBackup.Tests
             form.Call("btnRemoveBackupFile_Click", null, EventArgs.Empty);
             Assert.Equal(new object[] { folder + "\\*.*", two }, list.Items.Cast<object>());
             Assert.Equal(2.0, Convert.ToDouble(total.Text));
+            // a folder entry has no size of its own to take off
+            list.SelectedItem = folder + "\\*.*";
+            form.Call("btnRemoveBackupFile_Click", null, EventArgs.Empty);
+            Assert.Equal(new object[] { two }, list.Items.Cast<object>());
+            Assert.Equal(2.0, Convert.ToDouble(total.Text));
         }
 
         [Fact]
