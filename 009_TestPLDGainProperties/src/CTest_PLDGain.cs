@@ -163,7 +163,7 @@ namespace Multitest
                 XtraMessageBox.Show(Resources.strProfile);
                 return false;
             }
-            var data = Encoding.Default.GetBytes("<CTestParameters>" + node1.InnerXml + "</CTestParameters>");
+            var data = Encoding.UTF8.GetBytes("<CTestParameters>" + node1.InnerXml + "</CTestParameters>");
             var dstream = new MemoryStream(data);
             try
             {
