@@ -57,5 +57,14 @@ namespace Controls.Tests
             Press(keypad, "button_7", "button_5", "button_two");
             Assert.Equal(60m, spin.Value);
         }
+
+        [Fact]
+        public void KeypadEntryIsKeptWhenBothLimitsAreZero()
+        {
+            spin.MaxValue = 0;
+            Keyboard keypad = OpenKeypad();
+            Press(keypad, "button_7", "button_5", "button_two");
+            Assert.Equal(75m, spin.Value);
+        }
     }
 }

@@ -16,6 +16,7 @@ namespace Controls.Tests
         [InlineData("мВ", Coefficient.m)]
         [InlineData("Гц", Coefficient.baseUnit)]
         [InlineData("ГГц", Coefficient.G)]
+        [InlineData("Г", Coefficient.G)]
         [InlineData("", Coefficient.baseUnit)]
         public void ReadsThePrefixOfAUnit(string unit, Coefficient expected)
         {

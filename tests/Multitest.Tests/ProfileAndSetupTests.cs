@@ -70,6 +70,32 @@ namespace Multitest.Tests
         }
 
         [Fact]
+        public void SavingUnderTheDefaultCaptionWritesTheDefaultProfile()
+        {
+            string file = Path.Combine(Ui.Profiles, "default.mpr"), caption = Path.Combine(Ui.Profiles, "Профиль по умолчанию.mpr");
+            Directory.CreateDirectory(Ui.Profiles);
+            File.WriteAllText(file, "");
+            try
+            {
+                Ui.Run(() =>
+                {
+                    MainForm main = Ui.Start();
+                    Ui.On<FormSaveProfiles>(f =>
+                    {
+                        Named(f, "comboBoxName").Text = "Профиль по умолчанию";
+                        Ui.OnMessage(DialogResult.Yes);
+                        ((SimpleButton)Named(f, "buttonSave")).PerformClick();
+                    });
+                    Ui.Item(main, "Сохранить профиль").PerformClick();
+                    Assert.False(File.Exists(caption));
+                    Assert.True(main.OpenProfile(file));
+                    main.Close();
+                });
+            }
+            finally { File.Delete(file); File.Delete(caption); }
+        }
+
+        [Fact]
         public void SetupKeepsThemeLanguageLineThicknessAndTestListAndRefusesALicenceFile()
         {
             string licence = Path.Combine(Ui.Root, "multitest.lc");
