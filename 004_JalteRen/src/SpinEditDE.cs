@@ -257,7 +257,6 @@ namespace JalteRen {
                 }
             }
             keyboard.setStep(Step, Unit);
-            Convert.ToString(getMultplyer(false) * (double)spinEdit.Value);
             // The keypad receives the value in the base unit.
             keyboard.show(Convert.ToString(getMultplyer(false) * (double)spinEdit.Value), baseDecimalPlaces != 0, MinValue < 0);
         }
@@ -270,8 +269,7 @@ namespace JalteRen {
                 if (ValueChanged != null) {
                     // lastSendValue only moves when there is a subscriber.
                     lastSendValue = baseValue;
-                    EventArgs arg = new EventArgs();
-                    ValueChanged?.Invoke(this, arg);
+                    ValueChanged?.Invoke(this, new EventArgs());
                 }
         }
 

@@ -132,9 +132,9 @@ public partial class FormProfiles : XtraForm
           // modification time.
           if (name == "last") continue;
           else if (name != "default") 
-            lm = File.GetLastWriteTime(fileName.ToString()).ToString(System.Globalization.CultureInfo.CurrentUICulture);
+            lm = File.GetLastWriteTime(fileName).ToString(System.Globalization.CultureInfo.CurrentUICulture);
           else name = RM.GetString("strProfileDefault");
-          lsPath.Add(Path.GetFullPath(fileName.ToString()));
+          lsPath.Add(Path.GetFullPath(fileName));
           // HTML markup drawn by the list box: icon, bold enlarged name, and the last-write time
           // on a second line.
           listBoxProfiles.Items.Add(@"<image=iconsetsigns3_16x16.png;align=center>  <size=+2><b>" + name + @"</b></size><br>" + lm);

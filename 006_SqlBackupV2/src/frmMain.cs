@@ -195,7 +195,7 @@ namespace SqlBackupV2
             {
                 // The query switches to SQLBackupV2 itself, because the caller may pass a
                 // connection opened on master.
-                SqlDataAdapter SqlSetAdd = new SqlDataAdapter(new SqlCommand("use SQLBackupV2 SELECT * FROM Tasks", SqlSetCon).CommandText, SqlSetCon);
+                SqlDataAdapter SqlSetAdd = new SqlDataAdapter("use SQLBackupV2 SELECT * FROM Tasks", SqlSetCon);
                 DataTable serverTable = new DataTable();
                 SqlSetAdd.Fill(serverTable);
                 schedulerStorage1.Appointments.DataSource = serverTable;
@@ -625,7 +625,7 @@ namespace SqlBackupV2
                         requestDeleteFtp.Timeout = 60000000;
                         FtpWebResponse response = (FtpWebResponse)requestDeleteFtp.GetResponse();
                         step = "5";
-                        logFunctions.WriteLogSql(DateTime.Now, "Yedek Silindi", "Alan Dolduğu İçin Yedek Dosyası Silindi", firstDirectory.FileName.ToString(), "", LogType.Normal);
+                        logFunctions.WriteLogSql(DateTime.Now, "Yedek Silindi", "Alan Dolduğu İçin Yedek Dosyası Silindi", firstDirectory.FileName, "", LogType.Normal);
                         // The licence and account info are refreshed after each delete so that the
                         // usage value checked by the while condition can change. Without that, the
                         // loop would keep deleting.

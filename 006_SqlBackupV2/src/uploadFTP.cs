@@ -71,7 +71,7 @@ namespace SqlBackupV2
             try
             {
 
-                var request = (FtpWebRequest)WebRequest.Create(Location + "/" + System.IO.Path.GetFileName("TestFile.txt"));
+                var request = (FtpWebRequest)WebRequest.Create(Location + "/TestFile.txt");
                 request.Method = WebRequestMethods.Ftp.UploadFile;
                 request.Credentials = new NetworkCredential(username, password);
                 request.UsePassive = true; 

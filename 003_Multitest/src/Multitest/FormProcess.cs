@@ -133,7 +133,7 @@ namespace Multitest
                 }
                 // dProcess is a fraction, so 0.25 becomes a bar value of 25; 1.0 or more hides the
                 // window instead.
-                this.progressBar.Value = Convert.ToInt32((double) (dProcess * 100.0));
+                this.progressBar.Value = Convert.ToInt32(dProcess * 100.0);
                 if (!base.Visible)
                 {
                     base.Location = new Point(this.pParent.Location.X + ((this.pParent.Width - base.Width) / 2), this.pParent.Location.Y + ((this.pParent.Height - base.Height) / 2));
