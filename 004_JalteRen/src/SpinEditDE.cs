@@ -321,12 +321,12 @@ namespace JalteRen {
                 decimalPlaces = calcDecimal > 0 ? calcDecimal : 0;
                 recalcValueUnit = UnitsConvertion.CoefficientToString(baseCoefficient, isRussian) + getBaseUnit();
                 CalculateUnitMask(recalcValueUnit);
-                decimal MaxValue = spinEdit.Properties.MaxValue;
+                decimal shownMaxValue = spinEdit.Properties.MaxValue;
                 bLockUpdate = true;
                 // The limits are multiplied by the factor from the previous shown prefix to the
                 // new one, so repeated prefix changes accumulate.
                 spinEdit.Properties.MinValue *= (decimal)UnitsConvertion.ConvertUnit(showCoefficient, baseCoefficient);
-                spinEdit.Properties.MaxValue = (decimal)UnitsConvertion.ConvertUnit(showCoefficient, baseCoefficient) * MaxValue;
+                spinEdit.Properties.MaxValue = (decimal)UnitsConvertion.ConvertUnit(showCoefficient, baseCoefficient) * shownMaxValue;
                 spinEdit.Properties.Increment = Step * (decimal)getMultplyer(true);
                 bLockUpdate = false;
             }

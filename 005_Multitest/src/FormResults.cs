@@ -1078,10 +1078,10 @@ namespace Multitest
         /// </summary>
         private Point GetMarkerPoint(Marker marker, double resp)
         {
-            double xtral = marker.Stimulus;
-            if (!marker.Active || xtral < (double)Diagram.AxisX.VisualRange.MinValue || xtral > (double)Diagram.AxisX.VisualRange.MaxValue || Double.IsNaN(xtral))
+            double stimulus = marker.Stimulus;
+            if (!marker.Active || stimulus < (double)Diagram.AxisX.VisualRange.MinValue || stimulus > (double)Diagram.AxisX.VisualRange.MaxValue || Double.IsNaN(stimulus))
                 return new Point(0, 0);
-            Point pt = Diagram.DiagramToPoint(xtral, resp).Point;
+            Point pt = Diagram.DiagramToPoint(stimulus, resp).Point;
             if (Double.IsNaN(pt.X) || Double.IsNaN(pt.Y) || pt.Y < 0) return new Point(0, 0);
             return pt;
         }

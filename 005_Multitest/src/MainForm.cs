@@ -1002,10 +1002,10 @@ namespace Multitest
 					MemoryStream streamSettings = new MemoryStream(Encoding.Default.GetBytes(
 						"<MainSettings>" + settingsString + "</MainSettings>")
 						);
-					XmlSerializer deserializer2 = new XmlSerializer(typeof(MainSettings));
+					XmlSerializer deserializer = new XmlSerializer(typeof(MainSettings));
 					try
 					{
-						this.pSettings = (MainSettings)deserializer2.Deserialize(streamSettings);
+						this.pSettings = (MainSettings)deserializer.Deserialize(streamSettings);
 					}
 					catch
 					{

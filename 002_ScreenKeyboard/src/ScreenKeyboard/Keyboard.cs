@@ -464,17 +464,17 @@ namespace ScreenKeyboard
 
             //получаем доступ к изменению активного textView'шки:
             double newValue = 0;
-            TextEdit textDisabled = isActiveTextBoxStep ? textEditStep : textEditReplace;
+            TextEdit currentText = isActiveTextBoxStep ? textEditStep : textEditReplace;
 
             //защита от нажатия пустого textBox'а
-            if (textDisabled.Text == "" || textDisabled.Text == "-")
-                textDisabled.Text = "0";
+            if (currentText.Text == "" || currentText.Text == "-")
+                currentText.Text = "0";
 
-            double.TryParse(textDisabled.Text, out newValue);
+            double.TryParse(currentText.Text, out newValue);
             // The confirmed value is the typed number times the multiplier of the pressed button.
             // For example, "12,5" with multiplier 1000 gives 12500, and "-3" with multiplier 1
             // stays -3.
-            textDisabled.Text = (newValue * multiply).ToString();
+            currentText.Text = (newValue * multiply).ToString();
 
             //если значение было введено в textEditStep, то остаемся в программе:
             if (isActiveTextBoxStep)
