@@ -749,7 +749,7 @@ namespace Multitest
 					"TCPIP::" + pSettings.Address_R4M + "::8888::SOCKET::VNA", 1, 5000, out R4MSession)) == 0)
 				{
 					// выставляем таймаут = 10 с (так как сброс занимает ~ 4 с)
-					Errors.CheckResult(MiVisa.SetAttribute(R4MSession, 0x3FFF001A, 10000));
+					Errors.CheckResult(MiVisa.SetAttribute(R4MSession, MiVisa.VI_ATTR_TMO_VALUE, 10000));
 					toolR4M.Checked = true;
 					// выполняем сброс
 					Errors.CheckResult(MiVisa.Printf(R4MSession, ":SYSTem:PRESet\n"));

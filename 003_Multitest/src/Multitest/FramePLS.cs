@@ -297,9 +297,9 @@ namespace Multitest
                         {
                             int res = MiVisa.Scanf(PLSSession, "%T", retBuffr);
                             bCanRead = false;
-                            // 0xBFFF0015 is retried every 10 ms until a reply arrives. The other
+                            // A timeout is retried every 10 ms until a reply arrives. The other
                             // listed code stops the loop.
-                            if ((uint)res == 0xBFFF0015)
+                            if (res == MiVisa.VI_ERROR_TMO)
                             {
                                 Thread.Sleep(10);
                                 bCanRead = true;
