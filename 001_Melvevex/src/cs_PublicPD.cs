@@ -160,57 +160,57 @@ namespace Melvevex
 
             int sex = 0;
             int vip = 0;
-            NowTeam nt1122 = new NowTeam();
+            NowTeam currentTeam = new NowTeam();
             if (NowTeamDeparmentid == "")
             {
-                nt1122 = BllNowTeam.GetModelnew(newuserinfo.UserID);
+                currentTeam = BllNowTeam.GetModelnew(newuserinfo.UserID);
             }
             else
             {
-                nt1122 = BllNowTeam.GetModel(newuserinfo.UserID, NowTeamDeparmentid);
+                currentTeam = BllNowTeam.GetModel(newuserinfo.UserID, NowTeamDeparmentid);
             }
             if (Glod.ISSHUSAN == false)
             {//当前登陆科室过滤开关
-                DepartmentsInfo temp52DepartmentsInfo = new DepartmentsInfo();
-                if (nt1122 != null)
+                DepartmentsInfo teamDepartment = new DepartmentsInfo();
+                if (currentTeam != null)
                 {
-                    temp52DepartmentsInfo = BllDepart.GetModel(BllNowTeam.GetModel(newuserinfo.UserID).DepartmentsID);
-                    if (temp52DepartmentsInfo != null)
+                    teamDepartment = BllDepart.GetModel(BllNowTeam.GetModel(newuserinfo.UserID).DepartmentsID);
+                    if (teamDepartment != null)
                     {
-                        if (newuserinfo.NeedDepart.Contains(temp52DepartmentsInfo.ClassID))
+                        if (newuserinfo.NeedDepart.Contains(teamDepartment.ClassID))
                         {
                             if (Glod.ISSHUSAN == false)
                             {
-                                newuserinfo.NeedDepart = newuserinfo.NeedDepart.Replace(temp52DepartmentsInfo.ClassID, "");
+                                newuserinfo.NeedDepart = newuserinfo.NeedDepart.Replace(teamDepartment.ClassID, "");
                             }
                         }
                     }
-                    NowTeam temp513 = new NowTeam();
-                    temp513 = BllNowTeam.GetModelnew(newuserinfo.UserID);
-                    if (temp513 != null)
+                    NowTeam newestTeam = new NowTeam();
+                    newestTeam = BllNowTeam.GetModelnew(newuserinfo.UserID);
+                    if (newestTeam != null)
                     {
-                        temp52DepartmentsInfo = BllDepart.GetModel(temp513.DepartmentsID);
+                        teamDepartment = BllDepart.GetModel(newestTeam.DepartmentsID);
                     }
-                    if (temp52DepartmentsInfo != null && temp52DepartmentsInfo.DepartmentsID != null)
+                    if (teamDepartment != null && teamDepartment.DepartmentsID != null)
                     {
-                        if (newuserinfo.NeedDepart.Contains(temp52DepartmentsInfo.ClassID))
+                        if (newuserinfo.NeedDepart.Contains(teamDepartment.ClassID))
                         {
                             if (Glod.ISSHUSAN == false)
                             {
-                                newuserinfo.NeedDepart = newuserinfo.NeedDepart.Replace(temp52DepartmentsInfo.ClassID, "");
+                                newuserinfo.NeedDepart = newuserinfo.NeedDepart.Replace(teamDepartment.ClassID, "");
                             }
                         }
                     }
-                    NowTeam tjCode = new NowTeam();
-                    tjCode = BllNowTeam.GetModel(newuserinfo.UserID);
-                    temp52DepartmentsInfo = BllDepart.GetModel(tjCode.DepartmentsID);
-                    if (temp52DepartmentsInfo != null && temp52DepartmentsInfo.ClassID != null)
+                    NowTeam userTeam = new NowTeam();
+                    userTeam = BllNowTeam.GetModel(newuserinfo.UserID);
+                    teamDepartment = BllDepart.GetModel(userTeam.DepartmentsID);
+                    if (teamDepartment != null && teamDepartment.ClassID != null)
                     {
-                        if (newuserinfo.NeedDepart.Contains(temp52DepartmentsInfo.ClassID))
+                        if (newuserinfo.NeedDepart.Contains(teamDepartment.ClassID))
                         {
                             if (Glod.ISSHUSAN == false)
                             {
-                                newuserinfo.NeedDepart = newuserinfo.NeedDepart.Replace(temp52DepartmentsInfo.ClassID, "");
+                                newuserinfo.NeedDepart = newuserinfo.NeedDepart.Replace(teamDepartment.ClassID, "");
                             }
                         }
                     }
@@ -257,7 +257,7 @@ namespace Melvevex
 
             if (string.IsNullOrEmpty(newuserinfo.NeedDepart))
             {
-                BllNowTeam.Delete(nt1122.ID);
+                BllNowTeam.Delete(currentTeam.ID);
                 if (!String.IsNullOrEmpty(newuserinfo.UserID) && GlobalCall == "Y")
                 {
                     DepartCallModel.DepartmentsID = "";
@@ -272,22 +272,22 @@ namespace Melvevex
 
             List<DepartmentsInfo> NeedRegionDepartment = new List<DepartmentsInfo>();
             GetNeedDepartList(newuserinfo.NeedDepart, out NeedRegionDepartment, true);
-            if (nt1122 == null)
+            if (currentTeam == null)
             {
-                nt1122 = BllNowTeam.GetModelnew(newuserinfo.UserID);
+                currentTeam = BllNowTeam.GetModelnew(newuserinfo.UserID);
             }
             if (NeedRegionDepartment == null)
             {
-                nt1122.DepartmentsID = "";
+                currentTeam.DepartmentsID = "";
                 if (ISNNewPD == true)
                 {
-                    BllNowTeam.Add(nt1122);
+                    BllNowTeam.Add(currentTeam);
                     OperateNoteModel.OperateNote = "动态排序：编码241";
                     NewOpreteNote.insertOpre(OperateNoteModel);
                 }
                 else
                 {
-                    BllNowTeam.UpdateTimeNow(nt1122);
+                    BllNowTeam.UpdateTimeNow(currentTeam);
                     OperateNoteModel.OperateNote = "动态排序：编码248";
                     NewOpreteNote.insertOpre(OperateNoteModel);
                 }
@@ -321,14 +321,14 @@ namespace Melvevex
                         DataTable dt125 = getitemGroupDep(listdepart[0].ClassID, newuserinfo.tjCode);
                         if (dt125 != null && dt125.Rows.Count == 1)
                         {
-                            nt1122.DepartmentsID = dt125.Rows[0][0].ToString();
+                            currentTeam.DepartmentsID = dt125.Rows[0][0].ToString();
                         }
                         string band = "";
                         int dj = 0;
                         int sj = 0;
                         if (dt125 != null && dt125.Rows.Count > 1)
                         {
-                            nt1122.DepartmentsID = dt125.Rows[0][0].ToString();
+                            currentTeam.DepartmentsID = dt125.Rows[0][0].ToString();
                             for (int i = 0; i <= dt125.Rows.Count - 1; i++)
                             {
                                 DepartmentsInfo ItemGroupdep = BllDepart.GetModel(dt125.Rows[i][0].ToString());
@@ -362,26 +362,26 @@ namespace Melvevex
                             }
                             if (band != "")
                             {
-                                nt1122.DepartmentsID = band;
+                                currentTeam.DepartmentsID = band;
                             }
 
 
                         }
                         else
                         {
-                            nt1122.DepartmentsID = listdepart[0].DepartmentsID;
+                            currentTeam.DepartmentsID = listdepart[0].DepartmentsID;
                         }
-                        nt1122.Teamstate = 0;
-                        nt1122.Times = 0;
+                        currentTeam.Teamstate = 0;
+                        currentTeam.Times = 0;
                         if (ISNNewPD == true)
                         {
-                            BllNowTeam.Add(nt1122);
+                            BllNowTeam.Add(currentTeam);
                         }
                         else
                         {
-                            BllNowTeam.Update(nt1122);
+                            BllNowTeam.Update(currentTeam);
                         }
-                        listdepart[0] = BllDepart.GetModel(nt1122.DepartmentsID);
+                        listdepart[0] = BllDepart.GetModel(currentTeam.DepartmentsID);
                         msg = "请到" + listdepart[0].Floor + "楼" + listdepart[0].Name + listdepart[0].RoomNumber + "房间检查";
                         OperateNoteModel.OperateNote = "动态排序：编码286" + msg;
                         NewOpreteNote.insertOpre(OperateNoteModel);
@@ -394,7 +394,7 @@ namespace Melvevex
                     }
                     else
                     {
-                        OperateNoteModel.OperateNote = "问题排查:编号428,无空闲科室;当前等候科室：" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                        OperateNoteModel.OperateNote = "问题排查:编号428,无空闲科室;当前等候科室：" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                         NewOpreteNote.insertOpre(OperateNoteModel);
                         string departmentsId = "";
                         //正常排队
@@ -412,23 +412,23 @@ namespace Melvevex
                         {
                             //有可检项目科室
 
-                            OperateNoteModel.OperateNote = "问题排查:编号475,有可检科室" + departmentsId.Replace("'", "") + ";当前等候科室：" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                            OperateNoteModel.OperateNote = "问题排查:编号475,有可检科室" + departmentsId.Replace("'", "") + ";当前等候科室：" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                             NewOpreteNote.insertOpre(OperateNoteModel);
                             //将体检人排到等待科室队列
-                            nt1122.Teamtime = BllNowTeam.GetNowTime();
+                            currentTeam.Teamtime = BllNowTeam.GetNowTime();
                             //获得需检科室等待但是该科室科室中没有该项目
                             DataTable dtber = BllNowTeam.SelectData("select DepartmentsInfo.DepartmentsID from DepartmentsInfo,LoginInfo where ClassID='" + BllDepart.GetModel(departmentsId).ClassID + "' and ItemGroupID in(select itemid from user_item where tjcode='" + newuserinfo.tjCode + "' and state=0)  and LoginInfo.Enable=1 and DepartmentsInfo.DepartmentsID=LoginInfo.DepartmentsID");
                             if (dtber != null && dtber.Rows.Count == 1)
                             {
                                 departmentsId = dtber.Rows[0][0].ToString();
-                                nt1122.DepartmentsID = dtber.Rows[0][0].ToString();
+                                currentTeam.DepartmentsID = dtber.Rows[0][0].ToString();
                             }
                             string band = "";
                             int dj = 0;
                             int sj = 0;
                             if (dtber != null && dtber.Rows.Count > 1)
                             {
-                                nt1122.DepartmentsID = dtber.Rows[0][0].ToString();
+                                currentTeam.DepartmentsID = dtber.Rows[0][0].ToString();
                                 for (int i = 0; i <= dtber.Rows.Count - 1; i++)
                                 {
                                     DepartmentsInfo ItemGroupdep = BllDepart.GetModel(dtber.Rows[i][0].ToString());
@@ -465,28 +465,28 @@ namespace Melvevex
                                 }
                                 if (band != "")
                                 {
-                                    nt1122.DepartmentsID = band;
+                                    currentTeam.DepartmentsID = band;
                                 }
 
 
                             }
                             if (ISNNewPD == true)
                             {
-                                nt1122.DepartmentsID = departmentsId;
+                                currentTeam.DepartmentsID = departmentsId;
                                 OperateNoteModel.OperateNote = "动态排序：编码313";
                                 NewOpreteNote.insertOpre(OperateNoteModel);
-                                BllNowTeam.Add((nt1122));
+                                BllNowTeam.Add((currentTeam));
                             }
                             else
                             {
-                                nt1122.DepartmentsID = departmentsId;
-                                nt1122.Teamstate = 0;
-                                nt1122.Times = 0;
+                                currentTeam.DepartmentsID = departmentsId;
+                                currentTeam.Teamstate = 0;
+                                currentTeam.Times = 0;
                                 OperateNoteModel.OperateNote = "动态排序：编码319";
                                 NewOpreteNote.insertOpre(OperateNoteModel);
-                                BllNowTeam.Update(nt1122);
+                                BllNowTeam.Update(currentTeam);
                             }
-                            deplist[0] = BllDepart.GetModel(nt1122.DepartmentsID);
+                            deplist[0] = BllDepart.GetModel(currentTeam.DepartmentsID);
                             msg = "请到" + deplist[0].Floor + "楼" + deplist[0].RoomNumber + "房间" + deplist[0].Name + "等候";
                             if (yszxyzts == "0")
                                 return "请到" + deplist[0].Floor + "楼" + deplist[0].RoomNumber + deplist[0].Name + "等候";
@@ -496,21 +496,21 @@ namespace Melvevex
                         }
                         else
                         {
-                            OperateNoteModel.OperateNote = "问题排查:编号561,无可检科室;当前等候科室：" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                            OperateNoteModel.OperateNote = "问题排查:编号561,无可检科室;当前等候科室：" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                             NewOpreteNote.insertOpre(OperateNoteModel);
                             if (ISRegion == "Y")
                             {
                                 QYYXYES = true;
-                                if (nt1122.DepartmentsID != "")//查询是否有体检科室
+                                if (currentTeam.DepartmentsID != "")//查询是否有体检科室
                                 {
                                     if (StrWhere == "")
                                     {
                                         StrWhere = "''";
                                     }
-                                    OperateNoteModel.OperateNote = "问题排查:编号573,如果已经开始体检，即当前队列中有该体检人信息;当前等候科室：" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                                    OperateNoteModel.OperateNote = "问题排查:编号573,如果已经开始体检，即当前队列中有该体检人信息;当前等候科室：" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                                     NewOpreteNote.insertOpre(OperateNoteModel);
-                                    List<DepartmentsInfo> DepNowtemp1349 = BllDepart.GetList("DepartmentsID = " + nt1122.DepartmentsID);
-                                    List<DepartmentsInfo> listDepart = BllDepart.GetList("DepartmentsID in (select ClassID from DepartmentsInfo where Region='" + DepNowtemp1349[0].Region + "')   and  DepartmentsID in (" + StrWhere + ")");
+                                    List<DepartmentsInfo> currentDepartments = BllDepart.GetList("DepartmentsID = " + currentTeam.DepartmentsID);
+                                    List<DepartmentsInfo> listDepart = BllDepart.GetList("DepartmentsID in (select ClassID from DepartmentsInfo where Region='" + currentDepartments[0].Region + "')   and  DepartmentsID in (" + StrWhere + ")");
 
                                     string NeedDepart = newuserinfo.NeedDepart;
                                     bool isktfcy = false;
@@ -536,60 +536,60 @@ namespace Melvevex
                                     }
                                     if (listDepart.Count == 0)
                                     {
-                                        OperateNoteModel.OperateNote = "问题排查:编号573,NeedRegionDepartment为0" + StrWhere.Replace("'", "") + ";" + DepNowtemp1349[0].Region + "，;当前等候科室：" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                                        OperateNoteModel.OperateNote = "问题排查:编号573,NeedRegionDepartment为0" + StrWhere.Replace("'", "") + ";" + currentDepartments[0].Region + "，;当前等候科室：" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                                         NewOpreteNote.insertOpre(OperateNoteModel);
                                         //查询所有需检科室
                                         List<DepartmentsInfo> Regionmodel = new List<DepartmentsInfo>();
                                         GetNeedDepartList(newuserinfo.NeedDepart, out Regionmodel, false);
                                         try
                                         {
-                                            msg = PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, nt1122, ISNNewPD);
+                                            msg = PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, currentTeam, ISNNewPD);
                                         }
                                         catch (Exception e)
                                         {
-                                            OperateNoteModel.OperateNote = "问题排查:编号597,catch，;当前等候科室：" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                                            OperateNoteModel.OperateNote = "问题排查:编号597,catch，;当前等候科室：" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                                             NewOpreteNote.insertOpre(OperateNoteModel);
                                             //查询所有需检科室
                                             List<DepartmentsInfo> Regionmodel1 = new List<DepartmentsInfo>();
                                             GetNeedDepartList(newuserinfo.NeedDepart, out Regionmodel1, false);
-                                            msg = PdByClassIDs(Regionmodel1, vip, sex, ISVIPIndepe, newuserinfo, nt1122, ISNNewPD);
+                                            msg = PdByClassIDs(Regionmodel1, vip, sex, ISVIPIndepe, newuserinfo, currentTeam, ISNNewPD);
                                         }
                                     }
                                     else
                                     {
-                                        OperateNoteModel.OperateNote = "问题排查:编号609,catch，;当前等候科室：" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                                        OperateNoteModel.OperateNote = "问题排查:编号609,catch，;当前等候科室：" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                                         NewOpreteNote.insertOpre(OperateNoteModel);
                                         try
                                         {
-                                            msg = PdByClassIDs(listDepart, vip, sex, ISVIPIndepe, newuserinfo, nt1122, ISNNewPD);
+                                            msg = PdByClassIDs(listDepart, vip, sex, ISVIPIndepe, newuserinfo, currentTeam, ISNNewPD);
                                         }
                                         catch (Exception e)
                                         {
-                                            OperateNoteModel.OperateNote = "问题排查:编号620,catch，;当前等候科室：" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                                            OperateNoteModel.OperateNote = "问题排查:编号620,catch，;当前等候科室：" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                                             NewOpreteNote.insertOpre(OperateNoteModel);
                                             List<DepartmentsInfo> Regionmodel1 = new List<DepartmentsInfo>();
                                             GetNeedDepartList(newuserinfo.NeedDepart, out Regionmodel1, false);
-                                            msg = PdByClassIDs(Regionmodel1, vip, sex, ISVIPIndepe, newuserinfo, nt1122, ISNNewPD);
+                                            msg = PdByClassIDs(Regionmodel1, vip, sex, ISVIPIndepe, newuserinfo, currentTeam, ISNNewPD);
                                         }
                                     }
 
                                 }
                                 else
                                 {
-                                    OperateNoteModel.OperateNote = "问题排查:编号636,没有开始体检的，即当前队列中没有人，;当前等候科室：" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                                    OperateNoteModel.OperateNote = "问题排查:编号636,没有开始体检的，即当前队列中没有人，;当前等候科室：" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                                     NewOpreteNote.insertOpre(OperateNoteModel);
                                     List<DepartmentsInfo> Regionmodel = new List<DepartmentsInfo>();
                                     GetNeedDepartList(newuserinfo.NeedDepart, out Regionmodel, false);
-                                    msg = PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, nt1122, ISNNewPD);
+                                    msg = PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, currentTeam, ISNNewPD);
                                 }
                             }
                             else
                             {
-                                OperateNoteModel.OperateNote = "问题排查:编号636,区域不优先，即当前队列中没有人，;当前等候科室：" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                                OperateNoteModel.OperateNote = "问题排查:编号636,区域不优先，即当前队列中没有人，;当前等候科室：" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                                 NewOpreteNote.insertOpre(OperateNoteModel);
                                 List<DepartmentsInfo> Regionmodel = new List<DepartmentsInfo>();
                                 GetNeedDepartList(newuserinfo.NeedDepart, out Regionmodel, false);
-                                msg = PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, nt1122, ISNNewPD);
+                                msg = PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, currentTeam, ISNNewPD);
                             }
                             if (msg.Contains("余下"))
                             {
@@ -598,13 +598,13 @@ namespace Melvevex
                                     string departmentsIdone = BllNowTeam.OneDepartmentID(NeedRegionDepartment[0].DepartmentsID, sex, vip, ISVIPIndepe);
                                     if (departmentsIdone != "")
                                     {
-                                        nt1122.DepartmentsID = departmentsIdone;
-                                        nt1122.Teamstate = 0;
-                                        nt1122.Times = 0;
+                                        currentTeam.DepartmentsID = departmentsIdone;
+                                        currentTeam.Teamstate = 0;
+                                        currentTeam.Times = 0;
                                         OperateNoteModel.OperateNote = "动态排序：编码319";
                                         NewOpreteNote.insertOpre(OperateNoteModel);
-                                        BllNowTeam.Update(nt1122);
-                                        DepartmentsInfo deponeModel = BllDepart.GetModel(nt1122.DepartmentsID);
+                                        BllNowTeam.Update(currentTeam);
+                                        DepartmentsInfo deponeModel = BllDepart.GetModel(currentTeam.DepartmentsID);
                                         if (yszxyzts == "0")
                                             return "请到" + deponeModel.Floor + "楼" + deponeModel.RoomNumber + "房间" + deponeModel.Name + "等候";
                                         else
@@ -626,15 +626,15 @@ namespace Melvevex
                 }
                 if (ISRegion == "Y")
                 {
-                    if (nt1122.DepartmentsID != "")
+                    if (currentTeam.DepartmentsID != "")
                     {
                         if (StrWhere == "")
                         {
                             StrWhere = "''";
                         }
                         //获取体检人的区域属性
-                        List<DepartmentsInfo> DepNowtemp1490 = BllDepart.GetList("DepartmentsID = '" + nt1122.DepartmentsID + "'");
-                        List<DepartmentsInfo> listDepart = BllDepart.GetList("DepartmentsInfo.DepartmentsID in (select ClassID from DepartmentsInfo where Region='" + DepNowtemp1490[0].Region + "') and DepartmentsID in (" + StrWhere + ") ");
+                        List<DepartmentsInfo> currentDepartments = BllDepart.GetList("DepartmentsID = '" + currentTeam.DepartmentsID + "'");
+                        List<DepartmentsInfo> listDepart = BllDepart.GetList("DepartmentsInfo.DepartmentsID in (select ClassID from DepartmentsInfo where Region='" + currentDepartments[0].Region + "') and DepartmentsID in (" + StrWhere + ") ");
                         string NeedDepart = newuserinfo.NeedDepart;
                         bool isktfcy = false;
 
@@ -661,41 +661,41 @@ namespace Melvevex
                         if (listDepart.Count == 0)
                         {
                             //排除同体检中的科室同区域体检人仍需体检全部都做完
-                            OperateNoteModel.OperateNote = "问题排查:编号704,同区域没有科室检查，即当前队列中没有人，;当前等候科室：" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                            OperateNoteModel.OperateNote = "问题排查:编号704,同区域没有科室检查，即当前队列中没有人，;当前等候科室：" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                             NewOpreteNote.insertOpre(OperateNoteModel);
                             List<DepartmentsInfo> Regionmodel = new List<DepartmentsInfo>();
                             GetNeedDepartList(newuserinfo.NeedDepart, out Regionmodel, false);
                             NotNowTeam = false;
-                            msg = PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, nt1122, ISNNewPD);
+                            msg = PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, currentTeam, ISNNewPD);
                             NotNowTeam = true;
                             return msg;
                         }
                         else
                         {
-                            OperateNoteModel.OperateNote = "问题排查:编号720,同区域还有科室需要检查，;当前等候科室：" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                            OperateNoteModel.OperateNote = "问题排查:编号720,同区域还有科室需要检查，;当前等候科室：" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                             NewOpreteNote.insertOpre(OperateNoteModel);
                             YX = 0;
                             string yszdyCK007 = pdconfig.GetModel("yszdyCK007").ConfValue.ToString();
                             if (yszdyCK007 == "0")
                             {
-                                msg = PdByClassIDs(listDepart, vip, sex, ISVIPIndepe, newuserinfo, nt1122, ISNNewPD);
+                                msg = PdByClassIDs(listDepart, vip, sex, ISVIPIndepe, newuserinfo, currentTeam, ISNNewPD);
                                 if (yszdyCK007 == "0" && msg != "" && !msg.Contains("余下"))
                                 {
-                                    OperateNoteModel.OperateNote = "问题排查:编号735,强制区域优先，;当前等候科室：" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                                    OperateNoteModel.OperateNote = "问题排查:编号735,强制区域优先，;当前等候科室：" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                                     NewOpreteNote.insertOpre(OperateNoteModel);
                                     return msg;
                                 }
                                 QYYXYES = false;
-                                msg = PdByClassIDs(listDepart, vip, sex, ISVIPIndepe, newuserinfo, nt1122, ISNNewPD);
+                                msg = PdByClassIDs(listDepart, vip, sex, ISVIPIndepe, newuserinfo, currentTeam, ISNNewPD);
                             }
                             QYYXYES = false;
-                            msg = PdByClassIDs(listDepart, vip, sex, ISVIPIndepe, newuserinfo, nt1122, ISNNewPD);
+                            msg = PdByClassIDs(listDepart, vip, sex, ISVIPIndepe, newuserinfo, currentTeam, ISNNewPD);
                             YX = 1;
                             List<DepartmentsInfo> Regionmodel = new List<DepartmentsInfo>();
                             GetNeedDepartList(newuserinfo.NeedDepart, out Regionmodel, false);
                             string smsg = "";
 
-                            smsg = PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, nt1122, ISNNewPD);
+                            smsg = PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, currentTeam, ISNNewPD);
                             if (NotNowTeam == false)//有其他体检人未登陆科室登陆则退出并更新时间。
                             {
                                 NotNowTeam = false;
@@ -715,7 +715,7 @@ namespace Melvevex
                                     {
                                         if (Glod.ISSHUSAN)
                                         {
-                                            nt1122.Teamtime = BllNowTeam.GetNowTime();
+                                            currentTeam.Teamtime = BllNowTeam.GetNowTime();
                                         }
                                         int xiangchajz = Convert.ToInt32(QYY_WaitTime) - Convert.ToInt32(QYN_WaitTime);
                                         if (xiangchajz > Convert.ToInt32(ConfTime))//非区域优先方式进行体检
@@ -723,27 +723,27 @@ namespace Melvevex
                                             QYYES = QYNO;
                                             msg = smsg;
                                         }
-                                        nt1122.DepartmentsID = QYYES.DepartmentsID;
+                                        currentTeam.DepartmentsID = QYYES.DepartmentsID;
                                         if (NotNowTeam)
                                         {
                                             if (ISNNewPD == true)
                                             {
-                                                nt1122.Teamtime = BllNowTeam.GetNowTime();
-                                                BllNowTeam.Add(nt1122);
-                                                OperateNoteModel.OperateNote = "动态排序：编码477,新增" + msg + ",当前队列" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                                                currentTeam.Teamtime = BllNowTeam.GetNowTime();
+                                                BllNowTeam.Add(currentTeam);
+                                                OperateNoteModel.OperateNote = "动态排序：编码477,新增" + msg + ",当前队列" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                                                 NewOpreteNote.insertOpre(OperateNoteModel);
                                             }
                                             else
                                             {
-                                                nt1122.Teamtime = BllNowTeam.GetNowTime();
-                                                nt1122.Teamstate = 0;
-                                                nt1122.Times = 0;
-                                                BllNowTeam.Update(nt1122);
-                                                OperateNoteModel.OperateNote = "动态排序：编码484,更新" + msg + ",当前队列" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                                                currentTeam.Teamtime = BllNowTeam.GetNowTime();
+                                                currentTeam.Teamstate = 0;
+                                                currentTeam.Times = 0;
+                                                BllNowTeam.Update(currentTeam);
+                                                OperateNoteModel.OperateNote = "动态排序：编码484,更新" + msg + ",当前队列" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                                                 NewOpreteNote.insertOpre(OperateNoteModel);
                                             }
                                         }
-                                        QYYES = BllDepart.GetModel(nt1122.DepartmentsID);
+                                        QYYES = BllDepart.GetModel(currentTeam.DepartmentsID);
                                         if (yszxyzts == "0")
                                             return "请到" + QYYES.Floor + "楼" + QYYES.RoomNumber + "房间" + QYYES.Name + "检查";
                                         return "请到" + QYYES.Name + "检查";
@@ -752,7 +752,7 @@ namespace Melvevex
                                 }
                                 else
                                 {
-                                    OperateNoteModel.OperateNote = "动态排序：编码514, 余下" + WDLDepartmentName.TrimEnd(',') + "科室未登录,当前队列" + BllNowTeam.Getusernowinfo(nt1122.Userid);
+                                    OperateNoteModel.OperateNote = "动态排序：编码514, 余下" + WDLDepartmentName.TrimEnd(',') + "科室未登录,当前队列" + BllNowTeam.Getusernowinfo(currentTeam.Userid);
                                     NewOpreteNote.insertOpre(OperateNoteModel);
                                     return "余下" + WDLDepartmentName.TrimEnd(',') + "科室未登录";
                                 }
@@ -764,7 +764,7 @@ namespace Melvevex
                     {
                         List<DepartmentsInfo> Regionmodel = new List<DepartmentsInfo>();
                         GetNeedDepartList(newuserinfo.NeedDepart, out Regionmodel, false);
-                        msg = PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, nt1122, ISNNewPD);
+                        msg = PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, currentTeam, ISNNewPD);
                         return msg;
                     }
                 }
@@ -774,7 +774,7 @@ namespace Melvevex
                     List<DepartmentsInfo> Regionmodel = new List<DepartmentsInfo>();
                     GetNeedDepartList(newuserinfo.NeedDepart, out Regionmodel, false);
 
-                    return PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, nt1122, ISNNewPD);
+                    return PdByClassIDs(Regionmodel, vip, sex, ISVIPIndepe, newuserinfo, currentTeam, ISNNewPD);
                 }
             }
         }
@@ -907,18 +907,18 @@ namespace Melvevex
                         DepartmentsInfo NPYedSqlDep = BllDepart.GetModel(NPTedAbd);
                         for (int i = 0; i < NPYedSqlDep.Remark.Split(',').Length; i++)
                         {
-                            DepartmentsInfo NPD0098724Model = new DepartmentsInfo();
+                            DepartmentsInfo remarkDepartment = new DepartmentsInfo();
                             try
                             {
-                                NPD0098724Model = BllDepart.GetModel(NPYedSqlDep.Remark.Split(',')[i]);
+                                remarkDepartment = BllDepart.GetModel(NPYedSqlDep.Remark.Split(',')[i]);
                             }
                             catch (Exception e) { }
-                            if (NPD0098724Model != null)
+                            if (remarkDepartment != null)
                             {
-                                if (NeedRegionDepartment.Contains(NPD0098724Model))
+                                if (NeedRegionDepartment.Contains(remarkDepartment))
                                 {
-                                    NeedRegionDepartment.Remove(NPD0098724Model);
-                                    OperateNoteModel.OperateNote = "动态排序:编号729,移除" + NPD0098724Model.Name;
+                                    NeedRegionDepartment.Remove(remarkDepartment);
+                                    OperateNoteModel.OperateNote = "动态排序:编号729,移除" + remarkDepartment.Name;
                                     NewOpreteNote.insertOpre(OperateNoteModel);
                                 }
                             }
@@ -1660,8 +1660,8 @@ namespace Melvevex
                         NewTeam.Teamstate = 0;
                         NewTeam.Times = 0;
                         NewTeam.DepartmentsID = newteam.DepartmentsID;
-                        List<NowTeam> NT110 = BllNowTeam.GetModelList(" userid='" + newuserinfo.UserID + "'");
-                        if (ISNNewPD == true && NT110.Count <= 2)
+                        List<NowTeam> userTeams = BllNowTeam.GetModelList(" userid='" + newuserinfo.UserID + "'");
+                        if (ISNNewPD == true && userTeams.Count <= 2)
                         {
                             BllNowTeam.Add(NewTeam);
                             OperateNoteModel.OperateNote = "动态排序:编号1193,新增" + BllDepart.GetModel(NewTeam.DepartmentsID).Name + "科室队列;当前等候科室：" + BllNowTeam.Getusernowinfo(NewTeam.Userid);
@@ -1704,33 +1704,33 @@ namespace Melvevex
         public DataTable getitemGroupDep(string classid, string tjcode)
         {
             string strGroup = "SELECT DepartmentsID,ItemGroupID FROM DepartmentsInfo where ClassID='" + classid + "' ";
-            DataTable boolGroup = BllNowTeam.SelectData(strGroup);
+            DataTable groupTable = BllNowTeam.SelectData(strGroup);
 
             string strUser_item = "SELECT user_item.itemid from user_item where tjcode='" + tjcode + "' and departmentid='" + classid + "'";
-            DataTable boolUser_item = BllNowTeam.SelectData(strUser_item);
+            DataTable userItemTable = BllNowTeam.SelectData(strUser_item);
 
-            DataTable dt125adsd = new DataTable();
-            dt125adsd.Columns.Add("DepartmentsID");
-            List<string> mp0989 = new List<string>();
-            foreach (DataRow dr in boolUser_item.Rows)
+            DataTable departmentTable = new DataTable();
+            departmentTable.Columns.Add("DepartmentsID");
+            List<string> departmentIds = new List<string>();
+            foreach (DataRow dr in userItemTable.Rows)
             {
-                DataRow[] sdr = boolGroup.Select("ItemGroupID like '%" + dr["itemid"] + "%'");
+                DataRow[] sdr = groupTable.Select("ItemGroupID like '%" + dr["itemid"] + "%'");
                 foreach (DataRow df in sdr)
                 {
-                    if (!mp0989.Contains(df["DepartmentsID"].ToString()))
+                    if (!departmentIds.Contains(df["DepartmentsID"].ToString()))
                     {
-                        mp0989.Add(df["DepartmentsID"].ToString());
+                        departmentIds.Add(df["DepartmentsID"].ToString());
                     }
                 }
 
             }
-            foreach (string t in mp0989)
+            foreach (string t in departmentIds)
             {
-                DataRow newr = dt125adsd.NewRow();
+                DataRow newr = departmentTable.NewRow();
                 newr[0] = t;
-                dt125adsd.Rows.Add(newr);
+                departmentTable.Rows.Add(newr);
             }
-            return dt125adsd;
+            return departmentTable;
         }
         #endregion
     }
