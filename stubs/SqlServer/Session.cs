@@ -136,7 +136,7 @@ namespace SqlServerStandIn
                         if (m[rd.BaseStream.Position] == 0xFF) { rd.ReadByte(); break; }
                         // SQL Server compares names without trailing spaces: "@x " names @x.
                         var p = new Param { Name = Encoding.Unicode.GetString(rd.ReadBytes(2 * rd.ReadByte())).TrimEnd() };
-                        p.Out = (rd.ReadByte() & 1) != 0; p.Type = Tds.ReadType(rd); p.Value = Tds.ReadValue(rd, p.Type);
+                        int status = rd.ReadByte(); p.Out = (status & 1) != 0; p.Default = (status & 2) != 0; p.Type = Tds.ReadType(rd); p.Value = Tds.ReadValue(rd, p.Type);
                         ps.Add(p);
                     }
                     int ret;
@@ -167,6 +167,8 @@ namespace SqlServerStandIn
                     if (d.Count > 1 && d[0].K == T.Var) types[d[0].S] = string.Join(" ", d.Skip(1).Where(k => !k.Is("OUTPUT") && !k.Is("OUT")).Select(k => k.S));
             for (int i = 2; i < ps.Count; i++)
             {
+                // A parameter sent as its default (a null Value in SqlClient) is not supplied: sp_executesql's params have none.
+                if (ps[i].Default) throw new SqlError(8178, "The parameterized query '(" + ps[1].Value + ")' expects the parameter '" + ps[i].Name + "', which was not supplied.");
                 string ty; types.TryGetValue(ps[i].Name, out ty);
                 f.Vars[ps[i].Name] = new Var { Type = ty ?? "", Val = Norm(ps[i].Value) };
             }

@@ -14,7 +14,7 @@ namespace SqlServerStandIn
     // A type as an RPC parameter carries it (TYPE_INFO), kept to echo OUTPUT values back.
     class TypeInfo { public byte Code; public int Len; public byte Prec, Scale; public bool Plp; }
 
-    class Param { public string Name; public bool Out; public TypeInfo Type; public object Value; }
+    class Param { public string Name; public bool Out, Default; public TypeInfo Type; public object Value; }
 
     class Tds
     {
