@@ -299,22 +299,24 @@ namespace Melvevex.DAL
             {
                 List<Melvevex.Model.DepartCall> callist = new List<Melvevex.Model.DepartCall>();
                 SqlDataReader read = SqlHelper.ExecuteReader(SqlHelper.yfConString, CommandType.Text, sqlstring, sp);
-                while (read.Read())
+                using (read)
                 {
-                    callist.Add(this.SetValue(
-                        int.Parse(read["CallID"].ToString()),
-                        read["TJcode"].ToString(),
-                        read["DepartName"].ToString(),
-                        read["DepartmentsID"].ToString(),
-                        read["UserID"].ToString(),
-                        read["UserName"].ToString(),
-                        read["UserSex"].ToString(),
-                        DateTime.Parse(read["CallTime"].ToString()),
-                        int.Parse(read["TeamState"].ToString()),
-                        read["WdCode"].ToString(),
-                        read["Remake"].ToString()));
+                    while (read.Read())
+                    {
+                        callist.Add(this.SetValue(
+                            int.Parse(read["CallID"].ToString()),
+                            read["TJcode"].ToString(),
+                            read["DepartName"].ToString(),
+                            read["DepartmentsID"].ToString(),
+                            read["UserID"].ToString(),
+                            read["UserName"].ToString(),
+                            read["UserSex"].ToString(),
+                            DateTime.Parse(read["CallTime"].ToString()),
+                            int.Parse(read["TeamState"].ToString()),
+                            read["WdCode"].ToString(),
+                            read["Remake"].ToString()));
+                    }
                 }
-                read.Close();
                 return callist;
             }
             catch (Exception e)

@@ -83,12 +83,14 @@ namespace Melvevex.DAL
                 List<Melvevex.Model.Employee> EmployeeList = new List<Model.Employee>();
                 //定义数据库反射对象
                 SqlDataReader sdr = SqlHelper.ExecuteReader(SqlHelper.yfConString, CommandType.Text, sqlstring, sp);
-                while (sdr.Read())
+                using (sdr)
                 {
-                    Melvevex.Model.Employee Employee = SetValue(int.Parse(sdr["ID"].ToString()), (sdr["UserID"].ToString()), (sdr["Memo"].ToString()), (sdr["Sex"].ToString()), (sdr["UserName"].ToString()), (sdr["PassWord"].ToString()), int.Parse(sdr["Rank"].ToString()), int.Parse(sdr["RoleID"].ToString()), int.Parse(sdr["DepartmentID"].ToString()));
-                    EmployeeList.Add(Employee);
+                    while (sdr.Read())
+                    {
+                        Melvevex.Model.Employee Employee = SetValue(int.Parse(sdr["ID"].ToString()), (sdr["UserID"].ToString()), (sdr["Memo"].ToString()), (sdr["Sex"].ToString()), (sdr["UserName"].ToString()), (sdr["PassWord"].ToString()), int.Parse(sdr["Rank"].ToString()), int.Parse(sdr["RoleID"].ToString()), int.Parse(sdr["DepartmentID"].ToString()));
+                        EmployeeList.Add(Employee);
+                    }
                 }
-                sdr.Close();
                 return EmployeeList;
             }
             catch (Exception ex)

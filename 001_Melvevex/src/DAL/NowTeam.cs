@@ -768,20 +768,22 @@ namespace Melvevex.DAL
             {
                 List<Melvevex.Model.NowTeam> list = new List<Melvevex.Model.NowTeam>();
                 SqlDataReader reader = SqlHelper.ExecuteReader(SqlHelper.yfConString, CommandType.Text, sqlstring, sp);
-                while (reader.Read())
+                using (reader)
                 {
-                    list.Add(SetValue(int.Parse(reader["ID"].ToString()),
-                        reader["UserId"].ToString(),
-                        reader["DepartmentsID"].ToString(),
-                        reader["Remark"].ToString(),
-                        Convert.ToDateTime(reader["TeamTime"].ToString()),
-                        int.Parse(reader["TeamState"].ToString()),
-                        int.Parse(reader["Times"].ToString()),
-                         reader["EmployeeID"].ToString(), reader["EmployeeName"].ToString(),
-                         int.Parse(reader["djstate"].ToString())
-                        ));
+                    while (reader.Read())
+                    {
+                        list.Add(SetValue(int.Parse(reader["ID"].ToString()),
+                            reader["UserId"].ToString(),
+                            reader["DepartmentsID"].ToString(),
+                            reader["Remark"].ToString(),
+                            Convert.ToDateTime(reader["TeamTime"].ToString()),
+                            int.Parse(reader["TeamState"].ToString()),
+                            int.Parse(reader["Times"].ToString()),
+                             reader["EmployeeID"].ToString(), reader["EmployeeName"].ToString(),
+                             int.Parse(reader["djstate"].ToString())
+                            ));
+                    }
                 }
-                reader.Close();
                 return list;
             }
             catch (Exception ex)

@@ -196,12 +196,14 @@ namespace Melvevex.DAL
 
                 SqlDataReader ds = SqlHelper.ExecuteReader(SqlHelper.yfConString, CommandType.Text, sqlstring, sp);
 
-                while (ds.Read())
+                using (ds)
                 {
-                    li.Add(SetValue(int.Parse(ds["ID"].ToString()), ds["DepartmentsID"].ToString(),
-                        int.Parse(ds["Custom"].ToString()), int.Parse(ds["Priority"].ToString()), ds["remark"].ToString()));
+                    while (ds.Read())
+                    {
+                        li.Add(SetValue(int.Parse(ds["ID"].ToString()), ds["DepartmentsID"].ToString(),
+                            int.Parse(ds["Custom"].ToString()), int.Parse(ds["Priority"].ToString()), ds["remark"].ToString()));
+                    }
                 }
-                ds.Close();
                 return li;
             }
             catch (Exception ex)

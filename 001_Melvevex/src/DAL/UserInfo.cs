@@ -298,12 +298,14 @@ namespace Melvevex.DAL
                 List<Melvevex.Model.UserInfo> list = new List<Melvevex.Model.UserInfo>();
                 SqlDataReader dr = SqlHelper.ExecuteReader(SqlHelper.yfConString, CommandType.Text, sqlstring, sp);
 
-                while (dr.Read())
+                using (dr)
                 {
-                    list.Add(this.SetValue(int.Parse(dr["ID"].ToString()),int.Parse(dr["Age"].ToString()),dr["Name"].ToString(),dr["Sex"].ToString(),DateTime.Parse( dr["Time"].ToString()),dr["wdCode"].ToString(),dr["TJcode"].ToString(),dr["userid"].ToString(),dr["remark"].ToString(),dr["NeedDepart"].ToString(),int.Parse(dr["Vip"].ToString()),int.Parse(dr["TeamOrder"].ToString()), dr["Picture"] == DBNull.Value ? null : (Byte[])dr["Picture"], dr["NeedDepart2"].ToString(), dr["ItemSuitIDName"].ToString(), dr["jcfrom"].ToString()));
-                }
+                    while (dr.Read())
+                    {
+                        list.Add(this.SetValue(int.Parse(dr["ID"].ToString()),int.Parse(dr["Age"].ToString()),dr["Name"].ToString(),dr["Sex"].ToString(),DateTime.Parse( dr["Time"].ToString()),dr["wdCode"].ToString(),dr["TJcode"].ToString(),dr["userid"].ToString(),dr["remark"].ToString(),dr["NeedDepart"].ToString(),int.Parse(dr["Vip"].ToString()),int.Parse(dr["TeamOrder"].ToString()), dr["Picture"] == DBNull.Value ? null : (Byte[])dr["Picture"], dr["NeedDepart2"].ToString(), dr["ItemSuitIDName"].ToString(), dr["jcfrom"].ToString()));
+                    }
 
-                dr.Close();
+                }
                 return list;
 			}
 			catch (Exception ex)

@@ -123,23 +123,25 @@ namespace Melvevex.DAL
                 List<Model.VDepartTeamList> vdepttean = new List<Model.VDepartTeamList>();
                 SqlDataReader dr = Maticsoft.DBUtility.SqlHelper.ExecuteReader(Maticsoft.DBUtility.SqlHelper.yfConString, CommandType.Text, sqlstring, sp);
 
-                while (dr.Read())
+                using (dr)
                 {
-                    vdepttean.Add(SetValue(
-                        int.Parse(dr["id"].ToString()),
-                        dr["userid"].ToString(),
-                        int.Parse(dr["age"].ToString()),
-                        dr["check"].ToString(),
-                        dr["departmentsID"].ToString(),
-                        dr["name"].ToString(),
-                        dr["sex"].ToString(),
-                        DateTime.Parse(dr["time"].ToString()),
-                        dr["tjcode"].ToString(),
-                        dr["remark"].ToString(),
-                        dr["DepartName"].ToString()
-                        ));
+                    while (dr.Read())
+                    {
+                        vdepttean.Add(SetValue(
+                            int.Parse(dr["id"].ToString()),
+                            dr["userid"].ToString(),
+                            int.Parse(dr["age"].ToString()),
+                            dr["check"].ToString(),
+                            dr["departmentsID"].ToString(),
+                            dr["name"].ToString(),
+                            dr["sex"].ToString(),
+                            DateTime.Parse(dr["time"].ToString()),
+                            dr["tjcode"].ToString(),
+                            dr["remark"].ToString(),
+                            dr["DepartName"].ToString()
+                            ));
+                    }
                 }
-                dr.Close();
                 return vdepttean;
             }
             catch (Exception ex)
