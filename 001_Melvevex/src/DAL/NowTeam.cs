@@ -749,7 +749,7 @@ namespace Melvevex.DAL
             {
                 strSql.Append(" top " + Top.ToString());
             }
-            strSql.Append(" ID,DepartmentsID,Userid,Remark,TeamTime,TeamState,EmployeeID,EmployeeName,djstate ");
+            strSql.Append(" ID,DepartmentsID,Userid,Remark,TeamTime,TeamState,EmployeeID,EmployeeName,djstate,Times ");
             strSql.Append(" FROM NowTeam ");
             if (strWhere.Trim() != "")
             {
