@@ -60,6 +60,19 @@ namespace Melvevex.Tests
         }
 
         [Fact]
+        public void ExamineeWithoutAPictureIsRegisteredAndUpdated()
+        {
+            BLL.UserInfo users = new BLL.UserInfo(db.Conn);
+            Assert.True(users.Add(new UserInfo { UserID = "U1", tjCode = "TJU1", Name = "张三", Sex = "男", Age = 30, WdCode = "", Remark = "", NeedDepart = "100",
+                needDepart2 = "", ItemSuitIDName = "", jcfrom = "" }));
+            UserInfo u = users.GetModel("U1");
+            Assert.Null(u.Picture);
+            u.NeedDepart = "200";
+            Assert.True(users.Update(u));
+            Assert.Equal("200", users.GetModel("U1").NeedDepart);
+        }
+
+        [Fact]
         public void MoverSkipsAnOfflineDepartment()
         {
             db.Room("101", "内科一室", "100", 1);
@@ -71,6 +84,19 @@ namespace Melvevex.Tests
             Assert.Equal("101", Assert.Single(sorted).DepartmentsID);
             Assert.True(login.UpdateEnable("102", true));
             Assert.Equal(2, new jalsavia.QueueCore.Corecs(db.Conn).GetDepartmentsSortList().Count);
+        }
+
+        [Fact]
+        public void SeveralDepartmentsGoOfflineTogether()
+        {
+            db.Room("101", "内科一室", "100", 1);
+            db.Room("102", "内科二室", "100", 1);
+            db.Room("103", "内科三室", "100", 1);
+            BLL.LoginInfo login = new BLL.LoginInfo(db.Conn);
+            Assert.True(login.UpdateEnable(new List<string> { "101", "102" }, false));
+            Assert.False(login.GetEnable("101"));
+            Assert.False(login.GetEnable("102"));
+            Assert.Equal("103", Assert.Single(login.GetList(5, "Enable=1", "ID")).DepartmentsID);
         }
 
         [Fact]
@@ -168,6 +194,19 @@ namespace Melvevex.Tests
             Assert.Equal("李四", vnow.GetTeamModel("201").UserName);
             Assert.Equal(0, Row("U1").Teamstate);
             Assert.False(team.PassId(first.ID, -1));
+        }
+
+        [Fact]
+        public void DayQueueKeepsTheAfternoon()
+        {
+            db.Room("201", "外科一室", "200", 2);
+            db.Queued("U1", "张三", "男", "200", "201");
+            db.Queued("U2", "李四", "女", "200", "201");
+            db.Sql("update NowTeam set TeamTime=dateadd(hour,9,convert(datetime,convert(varchar(10),getdate(),120))) where Userid='U1'");
+            db.Sql("update NowTeam set TeamTime=dateadd(hour,15,convert(datetime,convert(varchar(10),getdate(),120))) where Userid='U2'");
+            List<string> names = new List<string>();
+            foreach (VnowTeam v in new BLL.VnowTeam(db.Conn).SelectTeamList(DateTime.Now, "201")) names.Add(v.UserName);
+            Assert.Equal(new List<string> { "张三", "李四" }, names);
         }
 
         [Fact]
