@@ -218,10 +218,10 @@ namespace JalteRen {
                 decimal standardInputValue = (decimal)Convert.ToDouble(keyboard.getValue());
                 // The keypad value is in the base unit, so it is clamped against the base limits
                 // before it is scaled to the shown prefix.
-                if (standardInputValue > baseMaxValue) {
+                if ((baseMinValue != 0 || baseMaxValue != 0) && standardInputValue > baseMaxValue) {
                     standardInputValue = baseMaxValue;
                 }
-                if (standardInputValue < baseMinValue) {
+                if ((baseMinValue != 0 || baseMaxValue != 0) && standardInputValue < baseMinValue) {
                     standardInputValue = baseMinValue;
                 }
                 Value = standardInputValue * (decimal)getMultplyer(true);
@@ -257,7 +257,6 @@ namespace JalteRen {
                 }
             }
             keyboard.setStep(Step, Unit);
-            Convert.ToString(getMultplyer(false) * (double)spinEdit.Value);
             // The keypad receives the value in the base unit.
             keyboard.show(Convert.ToString(getMultplyer(false) * (double)spinEdit.Value), baseDecimalPlaces != 0, MinValue < 0);
         }
@@ -270,8 +269,7 @@ namespace JalteRen {
                 if (ValueChanged != null) {
                     // lastSendValue only moves when there is a subscriber.
                     lastSendValue = baseValue;
-                    EventArgs arg = new EventArgs();
-                    ValueChanged?.Invoke(this, arg);
+                    ValueChanged?.Invoke(this, new EventArgs());
                 }
         }
 
@@ -323,12 +321,12 @@ namespace JalteRen {
                 decimalPlaces = calcDecimal > 0 ? calcDecimal : 0;
                 recalcValueUnit = UnitsConvertion.CoefficientToString(baseCoefficient, isRussian) + getBaseUnit();
                 CalculateUnitMask(recalcValueUnit);
-                decimal MaxValue = spinEdit.Properties.MaxValue;
+                decimal shownMaxValue = spinEdit.Properties.MaxValue;
                 bLockUpdate = true;
                 // The limits are multiplied by the factor from the previous shown prefix to the
                 // new one, so repeated prefix changes accumulate.
                 spinEdit.Properties.MinValue *= (decimal)UnitsConvertion.ConvertUnit(showCoefficient, baseCoefficient);
-                spinEdit.Properties.MaxValue = (decimal)UnitsConvertion.ConvertUnit(showCoefficient, baseCoefficient) * MaxValue;
+                spinEdit.Properties.MaxValue = (decimal)UnitsConvertion.ConvertUnit(showCoefficient, baseCoefficient) * shownMaxValue;
                 spinEdit.Properties.Increment = Step * (decimal)getMultplyer(true);
                 bLockUpdate = false;
             }

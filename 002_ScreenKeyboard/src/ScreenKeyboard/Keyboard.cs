@@ -239,10 +239,9 @@ namespace ScreenKeyboard
                 multiplyers.Add(multiplier);
 
                 // Only buttons added with non-empty text get a hotkey: their first character.
-                // Position i in hotKey matches button i only when every earlier button also has
-                // text.
-                if (text != null && text.Length != 0)
-                    hotKey.Add(text[0]);
+                // Other buttons hold a space, which no key maps to, so position i in hotKey
+                // matches button i.
+                hotKey.Add(text != null && text.Length != 0 ? text[0] : ' ');
             }
         }
 
@@ -269,9 +268,12 @@ namespace ScreenKeyboard
                     break;
             }
 
-            // Image buttons get no hotkey entry.
+            // Image buttons get a space in hotKey, which no key maps to.
             if (multiplyers.Count < 3)
+            {
                 multiplyers.Add(multiplier);
+                hotKey.Add(' ');
+            }
         }
 
         /// <summary>
@@ -462,17 +464,17 @@ namespace ScreenKeyboard
 
             //получаем доступ к изменению активного textView'шки:
             double newValue = 0;
-            TextEdit textDisabled = isActiveTextBoxStep ? textEditStep : textEditReplace;
+            TextEdit currentText = isActiveTextBoxStep ? textEditStep : textEditReplace;
 
             //защита от нажатия пустого textBox'а
-            if (textDisabled.Text == "" || textDisabled.Text == "-")
-                textDisabled.Text = "0";
+            if (currentText.Text == "" || currentText.Text == "-")
+                currentText.Text = "0";
 
-            double.TryParse(textDisabled.Text, out newValue);
+            double.TryParse(currentText.Text, out newValue);
             // The confirmed value is the typed number times the multiplier of the pressed button.
             // For example, "12,5" with multiplier 1000 gives 12500, and "-3" with multiplier 1
             // stays -3.
-            textDisabled.Text = (newValue * multiply).ToString();
+            currentText.Text = (newValue * multiply).ToString();
 
             //если значение было введено в textEditStep, то остаемся в программе:
             if (isActiveTextBoxStep)
