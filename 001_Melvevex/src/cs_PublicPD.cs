@@ -257,7 +257,8 @@ namespace Melvevex
 
             if (string.IsNullOrEmpty(newuserinfo.NeedDepart))
             {
-                BllNowTeam.Delete(currentTeam.ID);
+                if (currentTeam != null)
+                    BllNowTeam.Delete(currentTeam.ID);
                 if (!String.IsNullOrEmpty(newuserinfo.UserID) && GlobalCall == "Y")
                 {
                     DepartCallModel.DepartmentsID = "";
@@ -1216,7 +1217,7 @@ namespace Melvevex
                 string getcanting = " select COUNT (id) from C13Record where tjcode='" + newuserinfo.tjCode + "' and (frist='0' or Second='0')";
                 try
                 {
-                    if (getcanting != "" && Convert.ToInt32(getcanting) > 0)//如果可体检
+                    if (getcanting != "" && Convert.ToInt32(BllNowTeam.SelectSql(getcanting)) > 0)//如果可体检
                     {
                         abDepSQl = "";
                     }

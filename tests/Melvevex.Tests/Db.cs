@@ -53,7 +53,7 @@ namespace Melvevex.Tests
         /// <summary>Empties the queue tables, restores the configuration and logs operator D01 in.</summary>
         public void Reset()
         {
-            foreach (string t in "NowTeam,TeamList,UserInfo,DepartmentsInfo,LoginInfo,Priority,Binding,DepartCall,OperateNote,UserDepartmentNote,Employee".Split(','))
+            foreach (string t in "NowTeam,TeamList,UserInfo,DepartmentsInfo,LoginInfo,Priority,Binding,DepartCall,OperateNote,UserDepartmentNote,Employee,user_item,C13Record".Split(','))
                 Sql("delete from " + t);
             Sql("update PDConfig set ConfValue='N' where ConfKey='ISRegion'");
             Sql("update PDConfig set ConfValue='1' where ConfKey='ysziscall'");

@@ -73,6 +73,19 @@ namespace Melvevex.Tests
         }
 
         [Fact]
+        public void MoverLeavesTheWaitingEntryWhenTheDepartmentIsFull()
+        {
+            db.Room("101", "内科一室", "100", 1);
+            db.Sql("update DepartmentsInfo set Maxnum=1 where DepartmentsID='101'");
+            db.Queued("U1", "张三", "男", "100", "101");
+            db.Person("U2", "李四", "女", "100");
+            new BLL.TeamList(db.Conn).Add("U2", "101", "0");
+            new jalsavia.QueueCore.Corecs(db.Conn).StartQueueList("", "");
+            Assert.Null(Row("U2"));
+            Assert.Equal("0", new BLL.TeamList(db.Conn).GetList("UserID='U2'")[0].remark);
+        }
+
+        [Fact]
         public void MoverSkipsAnOfflineDepartment()
         {
             db.Room("101", "内科一室", "100", 1);
@@ -118,6 +131,23 @@ namespace Melvevex.Tests
         }
 
         [Fact]
+        public void RoutingByClassesKeepsTheExamineeOutOfTheCanteenWhileTheBreathTestIsOpen()
+        {
+            db.Room("100", "内科", "0", 1);
+            db.Room("200", "外科", "0", 2);
+            db.Room("300", "餐厅", "0", 1);
+            db.Room("101", "内科一室", "100", 1);
+            db.Room("201", "外科一室", "200", 2);
+            db.Room("301", "餐厅一室", "300", 1);
+            db.Sql("update DepartmentsInfo set Remarks='餐厅' where DepartmentsID='300'");
+            db.Sql("insert into C13Record (tjcode,Second,frist) values ('TJU1',1,0)");
+            UserInfo u = db.Queued("U1", "张三", "男", "100,200,300", "101");
+            BLL.DepartmentsInfo classes = new BLL.DepartmentsInfo(db.Conn);
+            List<DepartmentsInfo> need = new List<DepartmentsInfo> { classes.GetModel("100"), classes.GetModel("200"), classes.GetModel("300") };
+            Assert.Equal("请到1楼201房间外科一室检查", new cs_PublicPD().PdByClassIDs(need, 2, 1, "N", u, Row("U1"), false));
+        }
+
+        [Fact]
         public void NewPDKeepsMenOutOfAWomenOnlyRoom()
         {
             db.Room("100", "内科", "0", 1);
@@ -158,6 +188,7 @@ namespace Melvevex.Tests
             Assert.Equal("体检结束", new cs_PublicPD().NewPD(u, false, ""));
             Assert.Null(Row("U1"));
             Assert.StartsWith("恭喜您完成本次体检", new BLL.DepartCall(db.Conn).GetList("UserID='U1'")[0].Remake);
+            Assert.Equal("体检结束", new cs_PublicPD().NewPD(db.Person("U2", "李四", "女", ""), false, ""));
         }
 
         [Fact]
@@ -233,6 +264,21 @@ namespace Melvevex.Tests
             Assert.Equal("10", team.waitTimeBYDepartid("201"));
             Assert.Equal("15", emp.GetWaittime("201"));
             Assert.Equal("5", emp.GetDepartmentWaitTime("201", team.GetNowTime()));
+            Assert.Equal("外科一室(2)", team.Getusernowinfo("U2"));
+            db.Sql("update NowTeam set TeamTime=dateadd(millisecond,500,dateadd(hour,9,convert(datetime,convert(varchar(10),getdate(),120)))) where Userid='U1'");
+            db.Sql("update NowTeam set TeamTime=dateadd(hour,10,convert(datetime,convert(varchar(10),getdate(),120))) where Userid='U2'");
+            DateTime first = (DateTime)team.SelectData("select TeamTime from NowTeam where Userid='U1'").Rows[0][0];
+            Assert.Equal(Row("U2").Teamtime.ToString(), team.GetTime(first, "201"));
+        }
+
+        [Fact]
+        public void ItemListKeepsADepartmentWhoseIdIsPartOfAnother()
+        {
+            BLL.NowTeam team = new BLL.NowTeam(db.Conn);
+            team.insertuser_item2("TJU1", "I1", "11", "0");
+            team.insertuser_item2("TJU1", "I2", "1", "0");
+            team.insertuser_item2("TJU1", "I3", "11", "0");
+            Assert.Equal("11,1", team.selectuser_itemlist("TJU1"));
         }
 
         [Fact]

@@ -537,7 +537,7 @@ namespace Melvevex.DAL
             SqlHelper.FillDataset(SqlHelper.yfConString, CommandType.Text, strq, ds, tablename, new SqlParameter("@tjcode", tjcode ?? ""));
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
-                if (!itemid.Contains(dr[0].ToString()))
+                if (!("," + itemid).Contains("," + dr[0] + ","))
                 { itemid += dr[0] + ","; }
             }
             return itemid.TrimEnd(',');
@@ -679,11 +679,11 @@ namespace Melvevex.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("  select top 1 TeamTime from NowTeam  ");
-            strSql.Append(" where  TeamTime>'" + time + "' and DepartmentsID=@DepartmentsID  order by TeamTime");
+            strSql.Append(" where  TeamTime>@TeamTime and DepartmentsID=@DepartmentsID  order by TeamTime");
             string cx = "";
             try
             {
-                cx = SqlHelper.ExecuteScalar(SqlHelper.yfConString, CommandType.Text, strSql.ToString(), new SqlParameter("@DepartmentsID", departmentid ?? "")).ToString();
+                cx = SqlHelper.ExecuteScalar(SqlHelper.yfConString, CommandType.Text, strSql.ToString(), new SqlParameter("@DepartmentsID", departmentid ?? ""), new SqlParameter("@TeamTime", time)).ToString();
             }
             catch (Exception) //甄然送过去时间为最大时间
             {
@@ -698,8 +698,8 @@ namespace Melvevex.DAL
             Melvevex.Model.NowTeam model = new Melvevex.Model.NowTeam();
             StringBuilder strSql = new StringBuilder();
             strSql.Append("  select top 1 * from NowTeam  ");
-            strSql.Append(" where  TeamTime>'" + time + "' and DepartmentsID=@DepartmentsID  order by TeamTime");
-            SqlParameter[] parameters = { new SqlParameter("@DepartmentsID", departmentid ?? "") };
+            strSql.Append(" where  TeamTime>@TeamTime and DepartmentsID=@DepartmentsID  order by TeamTime");
+            SqlParameter[] parameters = { new SqlParameter("@DepartmentsID", departmentid ?? ""), new SqlParameter("@TeamTime", time) };
             try
             {
                 model = ExecuteQuery(strSql.ToString(), parameters)[0];
@@ -716,7 +716,7 @@ namespace Melvevex.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("  select count(userid) from NowTeam where Userid in (select userid from  ");
-            strSql.Append(" NowTeam where DepartmentsID=@DepartmentsID and TeamTime<'" + time + "' and DATEDIFF ");
+            strSql.Append(" NowTeam where DepartmentsID=@DepartmentsID and TeamTime<@TeamTime and DATEDIFF ");
             strSql.Append(" (day,getdate(),teamtime)=0) group by userid having COUNT(userid)<2 ");
             string x = "";
 
@@ -725,7 +725,7 @@ namespace Melvevex.DAL
             {
                 DataSet ds = new DataSet();
                 string[] tablename = { "tn" };
-                SqlHelper.FillDataset(SqlHelper.yfConString, CommandType.Text, strSql.ToString(), ds, tablename, new SqlParameter("@DepartmentsID", departmentid ?? ""));
+                SqlHelper.FillDataset(SqlHelper.yfConString, CommandType.Text, strSql.ToString(), ds, tablename, new SqlParameter("@DepartmentsID", departmentid ?? ""), new SqlParameter("@TeamTime", time));
                 x = ds.Tables[0].Rows.Count.ToString();
             }
             catch (Exception)
@@ -855,7 +855,7 @@ namespace Melvevex.DAL
             strSql.Append(" select top 1 COUNT( NowTeam.DepartmentsID)*DepartmentsInfo.CheckTime as times,DepartmentsInfo.DepartmentsID ");
             strSql.Append(" from NowTeam inner join DepartmentsInfo on DepartmentsInfo.DepartmentsID=NowTeam.DepartmentsID ");
             strSql.Append(" inner join LoginInfo on LoginInfo.DepartmentsID=DepartmentsInfo.DepartmentsID");
-            strSql.Append(" where DATEDIFF(day,NowTeam.TeamTime,GETDATE())=0  and NowTeam.DepartmentsID in (select DepartmentsID from DepartmentsInfo where ClassID in ('" + fadepartid + "')");
+            strSql.Append(" where DATEDIFF(day,NowTeam.TeamTime,GETDATE())=0  and NowTeam.DepartmentsID in (select DepartmentsID from DepartmentsInfo where ClassID in (@ClassID)");
 
             if (ISVIPIndepe == "Y")
                 strSql.Append(" and DepartmentsInfo.Flag!='" + sex + "' and DepartmentsInfo.vip='" + vip + "')");
@@ -863,7 +863,7 @@ namespace Melvevex.DAL
                 strSql.Append(" and DepartmentsInfo.Flag!='" + sex + "' and DepartmentsInfo.vip!='" + vip + "')");
             strSql.Append(" and LoginInfo.Enable=1");
             strSql.Append(" group by NowTeam.DepartmentsID,DepartmentsInfo.CheckTime,DepartmentsInfo.DepartmentsID order by times");
-            SqlDataReader reader = SqlHelper.ExecuteReader(SqlHelper.yfConString, CommandType.Text, strSql.ToString());
+            SqlDataReader reader = SqlHelper.ExecuteReader(SqlHelper.yfConString, CommandType.Text, strSql.ToString(), new SqlParameter("@ClassID", fadepartid ?? ""));
 
             while (reader.Read())
             {
@@ -1170,9 +1170,10 @@ namespace Melvevex.DAL
             {
                 using (SqlConnection myConn = new SqlConnection(SqlHelper.yfConString))
                 {
-                    string strcount = "select count(ID) from NowTeam where DepartmentsID=@DepartmentsID and TeamTime<='" + dr["TeamTime"] + "'";
+                    string strcount = "select count(ID) from NowTeam where DepartmentsID=@DepartmentsID and TeamTime<=@TeamTime";
                     SqlCommand myCmd = new SqlCommand(strcount.ToString(), myConn);
                     myCmd.Parameters.AddWithValue("@DepartmentsID", dr["DepartmentsID"]);
+                    myCmd.Parameters.AddWithValue("@TeamTime", dr["TeamTime"]);
                     myConn.Open();
                     msg = msg + dr["Name"].ToString() + "(" + myCmd.ExecuteScalar().ToString() + ")、";
                 }

@@ -170,7 +170,7 @@ namespace Melvevex.DAL
         public int GetQueueNum(string departmentsID)
         {
             StringBuilder sb = new StringBuilder(SQL_SELECT_STR);
-            sb.Append(" and VNowTeam.[DepartmentsID]=@departmentsID and [teamlist].[Check]=0");
+            sb.Append(" and VNowTeam.[DepartmentsID]=@departmentsID");
             SqlParameter[] sp = new SqlParameter[]{
                 new SqlParameter("@departmentsID",departmentsID)
             };
