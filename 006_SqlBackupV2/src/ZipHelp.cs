@@ -82,25 +82,23 @@ namespace SqlBackupV2
 
                     FileStream fsUncompress = File.Create(entryPath);
 
-                    // The whole entry is buffered using the size declared in its header. Data is
-                    // read in 2048-byte slices into matching offsets of that buffer.
-                    byte[] data = new byte[theEntry.Size];
-
-                    int currentBlock = 0;
+                    // Data is read in slices of up to 2048 bytes until the entry ends, and each
+                    // slice is written as far as the read filled it. The size in the entry's header
+                    // is not used, as a streamed entry states none (-1).
+                    byte[] data = new byte[2048];
 
                     while (true)
                     {
                         int blockSize = 2048;
 
-                        blockSize = zipStream.Read(data, (int)Math.Min(theEntry.Size, currentBlock * 2048), (int)Math.Min(theEntry.Size - Math.Min(theEntry.Size, currentBlock * 2048), 2048));
+                        blockSize = zipStream.Read(data, 0, blockSize);
 
                         if (blockSize <= 0)
                         {
                             break;
                         }
 
-                        fsUncompress.Write(data, (int)Math.Min(theEntry.Size, currentBlock * 2048), blockSize);
-                        currentBlock++;
+                        fsUncompress.Write(data, 0, blockSize);
                     }
                     fsUncompress.Close();
                 }
@@ -160,12 +158,13 @@ namespace SqlBackupV2
                     // Declares the size up front so SharpZipLib can write it in the local header.
                     newEntry.Size = fi.Length;
 
-                    zipStream.PutNextEntry(newEntry);
-
                     byte[] buffer = new byte[4096];
 
+                    // The file is opened before its entry is begun, so a locked or unreadable file
+                    // leaves no entry open in the archive.
                     using (FileStream streamReader = File.OpenRead(filename))
                     {
+                        zipStream.PutNextEntry(newEntry);
                         StreamUtils.Copy(streamReader, zipStream, buffer);
                     }
                     zipStream.CloseEntry();

@@ -33,8 +33,8 @@ namespace SqlBackupV2 {
                     // has an empty name and gives just the server, while "DBHOST" with
                     // "SQLEXPRESS" gives "DBHOST\SQLEXPRESS".
                     string instanceName = gvList.GetRowCellValue(gvList.GetSelectedRows()[0], gvList.Columns[1]).ToString();
-                    setSettings.Default.SQLServerName = gvList.GetRowCellValue(gvList.GetSelectedRows()[0], gvList.Columns[0]).ToString()
-                    + (instanceName == "" ? "" : "\\" + instanceName);
+                    setSettings.Default.SQLServerName = EncryptDecrypt.Encrypt(gvList.GetRowCellValue(gvList.GetSelectedRows()[0], gvList.Columns[0]).ToString()
+                    + (instanceName == "" ? "" : "\\" + instanceName));
                     this.Close();
                 }
                 catch {

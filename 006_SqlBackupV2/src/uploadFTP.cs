@@ -65,11 +65,11 @@ namespace SqlBackupV2
         /// </summary>
         public static string uploadTest(string Location, string username, string password)
         {            
-            // Creates or truncates the test file to zero bytes and releases the handle so it can
-            // be reopened below.
-            File.Create(Application.StartupPath + "//TestFile.txt").Close();
             try
             {
+                // Creates or truncates the test file to zero bytes and releases the handle so it can
+                // be reopened below.
+                File.Create(Application.StartupPath + "//TestFile.txt").Close();
 
                 var request = (FtpWebRequest)WebRequest.Create(Location + "/TestFile.txt");
                 request.Method = WebRequestMethods.Ftp.UploadFile;

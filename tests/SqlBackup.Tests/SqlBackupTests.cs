@@ -160,6 +160,45 @@ namespace SqlBackup.Tests
         }
 
         [Fact]
+        public void ZipOfAFolderWithALockedFileStaysReadable()
+        {
+            string folder = Path.Combine(servers.Dir, "kilit"), locked = Path.Combine(folder, "kilitli.txt"), zipPath = Path.Combine(servers.Dir, "kilit.zip");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(locked, "kullanımda");
+            using (new FileStream(locked, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                ZipHelp.CreateZip(zipPath, folder);
+            using (var zip = new ZipFile(zipPath))
+            {
+                Assert.True(zip.TestArchive(true));
+                Assert.Null(zip.GetEntry("kilitli.txt"));
+            }
+        }
+
+        [Fact]
+        public void ServerPickedFromTheListIsUsedByTheConnections()
+        {
+            string saved = setSettings.Default.SQLServerName;
+            try
+            {
+                using (var pick = new frmSelectList())
+                {
+                    pick.Show();
+                    pick.formTitle = "Veritabanı Seç";
+                    var list = new DataTable();
+                    list.Columns.Add("ServerName");
+                    list.Columns.Add("InstanceName");
+                    list.Rows.Add("DBHOST", "SQLEXPRESS");
+                    var grid = (DevExpress.XtraGrid.GridControl)typeof(frmSelectList).GetField("gcList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pick);
+                    grid.DataSource = list;
+                    Application.DoEvents();
+                    typeof(frmSelectList).GetMethod("gcList_DoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(pick, new object[] { grid, EventArgs.Empty });
+                }
+                Assert.StartsWith("Server='DBHOST\\SQLEXPRESS';", logFunctions.GetMasterConnectionString());
+            }
+            finally { setSettings.Default.SQLServerName = saved; }
+        }
+
+        [Fact]
         public void TestMailAndTestFtpButtonsReportTheirResult()
         {
             Assert.Equal(new[] { "Başarılı" }, Ui.Answering(() => form.Call("btnSendTestMail_Click", null, EventArgs.Empty)));
