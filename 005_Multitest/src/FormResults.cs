@@ -626,11 +626,11 @@ namespace Multitest
             if ((pCurrentData.CurrentType() == VarParamID.P) && (currentSeries >= 0) && (pCurrentData.attOut.Length > currentSeries))
                 att = -pCurrentData.attOut[currentSeries];
 
-            int n = 0;
             int s;
             for (s = 0; s < pCurrentData.NamesMeasure.Length; s++)
             {
                 resultSeries[s].Points.Clear();
+                int n = 0;
                 // Power, NF and Comp measures have a single unit, so they are left out unless that
                 // unit is the selected format.
                 if ((pCurrentData.TypesMeasure[s] == "P") && (comboBoxFormat.Text != LocRM.GetString("unitDBM")))
@@ -688,13 +688,13 @@ namespace Multitest
                             double Phase = (ValueSP.Arg / Math.PI * 180d);
                             if (k > 0)
                             {
-                                // n is not reset per series in this loop. It starts at 0 once per
-                                // call.
+                                // n starts at 0 for each series. lastPhase is the previous raw
+                                // phase, so each jump is counted once.
                                 if (lastPhase - Phase > 180d) n++;
                                 if (lastPhase - Phase < -180d) n--;
-                                Phase += 360d * n;
                             }
                             lastPhase = Phase;
+                            Phase += 360d * n;
                             ser.Points.AddPoint(x, Phase);
                         }
                         else if ((pCurrentData.TypesMeasure[s] == "S") && (comboBoxFormat.SelectedIndex == 4))
@@ -778,9 +778,9 @@ namespace Multitest
                             }
                         }
                     }
-                    // A point index past the end of the current series falls back to point 0, so
-                    // the anchor below stays valid.
-                    if (resultSeries[currentSeries].Points.Count < Markers[chart.AnnotationRepository.Count].numPoint)
+                    // A point index at or past the end of the current series falls back to point
+                    // 0, so the anchor below stays valid.
+                    if (resultSeries[currentSeries].Points.Count <= Markers[chart.AnnotationRepository.Count].numPoint)
                     {
                         Markers[chart.AnnotationRepository.Count].numPoint = 0;
                         Markers[i].Stimulus = (double)Diagram.AxisX.WholeRange.MinValue;

@@ -91,6 +91,28 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void NumbersWithADecimalPointOrCommaReadTheSameInEitherLanguage()
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<p><a>1.5</a><b>1,5</b></p>");
+            var saved = Application.CurrentCulture;
+            try
+            {
+                foreach (string locale in new[] { CommonLib.AppLocale.English, CommonLib.AppLocale.Russian })
+                {
+                    Application.CurrentCulture = new System.Globalization.CultureInfo(locale);
+                    Assert.Equal(1.5, CommonLib.CXMLex.GetNodeDoubleValue(doc.SelectSingleNode("/p/a"), 0));
+                    Assert.Equal(1.5, CommonLib.CXMLex.GetNodeDoubleValue(doc.SelectSingleNode("/p/b"), 0));
+                    Assert.Equal(1.5m, CommonLib.CXMLex.GetNodeDecimalValue(doc.SelectSingleNode("/p/a"), 0));
+                    double param = 0;
+                    Assert.True(CommonLib.TextLib.EditTextBox(ref param, new TextBox { Text = "1.5" }, new KeyPressEventArgs('\r')));
+                    Assert.Equal(1.5, param);
+                }
+            }
+            finally { Application.CurrentCulture = saved; }
+        }
+
+        [Fact]
         public void VariableParamSweepAndListModes()
         {
             var v = new CVariableParam { id = VarParamID.Ch, Start = 0, Stop = 100, N = 5 };

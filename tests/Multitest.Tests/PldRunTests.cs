@@ -229,6 +229,38 @@ namespace Multitest.Tests
         }
 
         [Fact]
+        public void UnwrappedPhaseOfTwoComplexTracesAddsEachTurnOnce()
+        {
+            WithGain("<freqStart>1000</freqStart><freqStop>2000</freqStop><pwrStart>-5</pwrStart>", (main, gain) =>
+            {
+                bool proc = true, pause = false;
+                Assert.Equal("", gain.RunTest(0, 0, 0, 0, ref proc, false, ref pause));
+                // both traces turn by 20 degrees a point from 150, so the raw phase wraps once, after point 1
+                CTestData data = gain.GetTestData();
+                data.TypesMeasure[0] = data.TypesMeasure[1] = "S";
+                for (int k = 0; k < 11; k++)
+                {
+                    Complex v;
+                    v.Re = Math.Cos((150 + 20 * k) * Math.PI / 180);
+                    v.Im = Math.Sin((150 + 20 * k) * Math.PI / 180);
+                    data.SetValue(v, 0, k, 0, 0, 0, 0);
+                    data.SetValue(v, 1, k, 0, 0, 0, 0);
+                }
+                double[][] phase = null;
+                Ui.On<FormResults>(f =>
+                {
+                    ((ComboBoxEdit)Ui.All(f).First(c => c.Name == "comboBoxFormat")).SelectedIndex = 2;
+                    phase = Ui.All(f).OfType<ChartControl>().First().Series.Cast<Series>().Take(2).Select(Readings).ToArray();
+                    f.Close();
+                });
+                Ui.Item(main, "Результаты").PerformClick();
+                double[] expected = Enumerable.Range(0, 11).Select(k => 150.0 + 20 * k).ToArray();
+                Assert.Equal(expected, phase[0].Select(p => Math.Round(p, 6)));
+                Assert.Equal(expected, phase[1].Select(p => Math.Round(p, 6)));
+            });
+        }
+
+        [Fact]
         public void AGainRunOfTheMainWindowWithTheCalibrationSwitchOnAndNoCalibrationShowsTheNoticeAndItsResults()
         {
             WithGain("<freqStart>1000</freqStart><freqStop>2000</freqStop><pwrStart>-5</pwrStart>", (main, gain) =>

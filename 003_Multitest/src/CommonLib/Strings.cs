@@ -16,7 +16,7 @@ namespace CommonLib
 		{
 			try
 			{
-				double val = Convert.ToDouble(tbox.Text.Replace('.',','));
+				double val = Convert.ToDouble(tbox.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
 				if (e.KeyChar == '\r')
 				{
 					param = val;
@@ -161,7 +161,7 @@ namespace CommonLib
 			decimal val;
 			try
 			{
-				val = Convert.ToDecimal(pNode.InnerText.Replace('.', ','));
+				val = Convert.ToDecimal(pNode.InnerText.Replace(',', '.'), CultureInfo.InvariantCulture);
 			}
 			catch (Exception exc)
 			{
@@ -178,7 +178,7 @@ namespace CommonLib
 			double val;
 			try
 			{
-				val = Convert.ToDouble(pNode.InnerText.Replace('.', ','));
+				val = Convert.ToDouble(pNode.InnerText.Replace(',', '.'), CultureInfo.InvariantCulture);
 			}
 			catch (Exception exc)
 			{
