@@ -99,14 +99,14 @@ namespace SqlBackup.Tests
     [CollectionDefinition("servers")]
     public class ServersCollection : ICollectionFixture<Servers> { }
 
-    /// <summary>Reaches frmMain's designer fields and handlers, and answers the dialogs they open.</summary>
+    /// <summary>Reaches a form's designer fields and handlers, and answers the dialogs they open.</summary>
     static class Ui
     {
-        public static T Field<T>(this frmMain form, string name) =>
-            (T)typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        public static T Field<T>(this Form form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-        public static void Call(this frmMain form, string method, params object[] args) =>
-            typeof(frmMain).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, args);
+        public static void Call(this Form form, string method, params object[] args) =>
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, args);
 
         /// <summary>Runs action while every dialog it opens is closed (a folder dialog: folder chosen, OK),
         /// and returns the captions of those dialogs.</summary>

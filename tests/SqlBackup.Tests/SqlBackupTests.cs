@@ -188,10 +188,9 @@ namespace SqlBackup.Tests
                     list.Columns.Add("ServerName");
                     list.Columns.Add("InstanceName");
                     list.Rows.Add("DBHOST", "SQLEXPRESS");
-                    var grid = (DevExpress.XtraGrid.GridControl)typeof(frmSelectList).GetField("gcList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pick);
-                    grid.DataSource = list;
+                    pick.Field<DevExpress.XtraGrid.GridControl>("gcList").DataSource = list;
                     Application.DoEvents();
-                    typeof(frmSelectList).GetMethod("gcList_DoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(pick, new object[] { grid, EventArgs.Empty });
+                    pick.Call("gcList_DoubleClick", null, EventArgs.Empty);
                 }
                 Assert.StartsWith("Server='DBHOST\\SQLEXPRESS';", logFunctions.GetMasterConnectionString());
             }
